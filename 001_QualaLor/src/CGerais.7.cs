@@ -607,6 +607,17 @@ namespace QualaLor
       return retangulo;
     } //public static Rectangle ptMinSize2D(int idFundo, Bitmap bmpE)
 
+    public static paralelepipedo ptMinMax3D(int idFundo, CFantoma fan) {
+      ptint3D ptMin = new ptint3D(int.MaxValue, int.MaxValue, int.MaxValue), ptMax = new ptint3D(0, 0, 0);
+      for (int k = 0; k < fan.Fatias; k++) for (int i = 0; i < fan.Linhas; i++) for (int j = 0; j < fan.Colunas; j++)
+            // Tudo o que não for fundo entra no paralelepípedo
+            if (fan.Buf1D[fan.VoxelAtual(k, i, j)] != idFundo) {
+              ptMin = new ptint3D(Math.Min(ptMin.X, j), Math.Min(ptMin.Y, i), Math.Min(ptMin.Z, k));
+              ptMax = new ptint3D(Math.Max(ptMax.X, j), Math.Max(ptMax.Y, i), Math.Max(ptMax.Z, k));
+            }
+      return new paralelepipedo(ptMin, new sizeint3D(ptMax.X - ptMin.X + 1, ptMax.Y - ptMin.Y + 1, ptMax.Z - ptMin.Z + 1));
+    } //public static paralelepipedo ptMinMax3D(int idFundo, CFantoma fan)
+
     public static Point ptMinMax(uint fatiaAtual, CFantoma fan) {
       int nct;
       Point ptMinimoMaximo = new Point(int.MaxValue, int.MinValue);

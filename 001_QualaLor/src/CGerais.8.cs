@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using QualaLor;
-using Flc;
 #endregion
 
 namespace QualaLor {

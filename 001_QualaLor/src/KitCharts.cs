@@ -16,18 +16,18 @@ namespace QualaLor
 		//esse construtor inicializa as variaveis
 		{
 			vtCoresSeries = new Color[2] {Color.Black,Color.Red};
-			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.SYMBOL,
+				BaseColor.Black);
+			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.SYMBOL,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+				BaseColor.Black);
+			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				6,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
+				BaseColor.Black);
 			bLinhasSecundarias = true;
 			vtiLarguraSeries = new int[]{5,2};
 			corLinhasSecundarias = Color.FromArgb(128,128,128);
@@ -50,18 +50,18 @@ namespace QualaLor
 		public kitCharts(System.Drawing.PointF[] vtptrE1)
 		{
 			vtCoresSeries = new Color[2] {Color.Black,Color.Red};
-			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.SYMBOL,
+				BaseColor.Black);
+			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.SYMBOL,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+				BaseColor.Black);
+			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				6,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
+				BaseColor.Black);
 			bLinhasSecundarias = true;
 			vtiLarguraSeries = new int[]{5,2};
 			corLinhasSecundarias = Color.FromArgb(128,128,128);
@@ -84,18 +84,18 @@ namespace QualaLor
 		public kitCharts(vtptreal2D vtptrE1)
 		{
 			vtCoresSeries = new Color[2] {Color.Black,Color.Red};
-			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.SYMBOL,
+				BaseColor.Black);
+			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.SYMBOL,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+				BaseColor.Black);
+			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				6,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
+				BaseColor.Black);
 			bLinhasSecundarias = true;
 			vtiLarguraSeries = new int[]{5,2};
 			corLinhasSecundarias = Color.FromArgb(128,128,128);
@@ -118,18 +118,18 @@ namespace QualaLor
 		public kitCharts(mtptreal2D mtptr2dE)
 		{
 			vtCoresSeries = new Color[2] {Color.Black,Color.Red};
-			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+			fonte = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.SYMBOL,
+				BaseColor.Black);
+			fonteSymbol = new iTextSharp.text.Font(iTextSharp.text.Font.SYMBOL,
 				11,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
-			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN,
+				BaseColor.Black);
+			fonteSubSobrescrito = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN,
 				6,
 				iTextSharp.text.Font.NORMAL,
-				BaseColor.BLACK);
+				BaseColor.Black);
 			bLinhasSecundarias = true;
 			vtiLarguraSeries = new int[]{5,2};
 			corLinhasSecundarias = Color.FromArgb(128,128,128);
