@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    // Drives forms as a user would: their own handlers by name, and the modal windows they open.
+    static class Ui
+    {
+        const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Campo<T>(object o, string nome)
+        {
+            return (T)o.GetType().GetField(nome, Todos).GetValue(o);
+        }
+
+        public static object Chama(object o, string metodo, params object[] args)
+        {
+            try { return o.GetType().GetMethod(metodo, Todos).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static void Clica(object o, string metodo, object sender = null)
+        {
+            Chama(o, metodo, sender, EventArgs.Empty);
+        }
+
+        // Text of a modal window: its caption, the message of a MessageBox, and its controls' texts.
+        public static string Texto(Form f)
+        {
+            var msg = f.GetType().GetField("msgbox_text", Todos);
+            return f.Text + "|" + (msg != null ? msg.GetValue(f) : "") + "|" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text));
+        }
+
+        // Runs abrir; each modal window it opens gets the next answer (which may close it), or is closed.
+        // Returns the texts of the modal windows seen, in order.
+        public static List<string> Dialogos(Action abrir, params Action<Form>[] respostas)
+        {
+            var vistos = new List<string>();
+            var tratados = new HashSet<Form>();
+            var timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.Modal && f.Visible && tratados.Add(f))
+                    {
+                        vistos.Add(Texto(f));
+                        if (vistos.Count <= respostas.Length) respostas[vistos.Count - 1](f);
+                        if (!f.IsDisposed && f.Visible) f.Close();
+                    }
+            };
+            timer.Start();
+            try { abrir(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistos;
+        }
+    }
+}
