@@ -909,11 +909,11 @@ namespace CLFormasSecundarias
 					}
 					else
 					{
-						vtptrFDDminTemp[i] = new PointF(CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMinFDDminOrgan[i].X), new PointF(kVpMax, vtptrkVpMinFDDmaxOrgan[i].X)), CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMinFDDmaxOrgan[i].Y), new PointF(kVpMax, vtptrkVpMinFDDminOrgan[i].Y)));
+						vtptrFDDminTemp[i] = new PointF(CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMinFDDminOrgan[i].X), new PointF(kVpMax, vtptrkVpMinFDDmaxOrgan[i].X)), CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMinFDDminOrgan[i].Y), new PointF(kVpMax, vtptrkVpMinFDDmaxOrgan[i].Y)));
 						// With a fixed detector distance both intermediate arrays hold the same
 						// points, which lets the next step take them directly.
 						if (strFDD.Equals(strFDDMin) && strFDD.Equals(strFDDMax)) vtptrFDDmaxTemp[i] = vtptrFDDminTemp[i];						
-						else vtptrFDDmaxTemp[i] = new PointF(CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMaxFDDminOrgan[i].X), new PointF(kVpMax, vtptrkVpMaxFDDmaxOrgan[i].X)), CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMaxFDDmaxOrgan[i].Y), new PointF(kVpMax, vtptrkVpMaxFDDminOrgan[i].Y)));
+						else vtptrFDDmaxTemp[i] = new PointF(CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMaxFDDminOrgan[i].X), new PointF(kVpMax, vtptrkVpMaxFDDmaxOrgan[i].X)), CGerais.InterpolacaoLinear(kVp, new PointF(kVpMin, vtptrkVpMaxFDDminOrgan[i].Y), new PointF(kVpMax, vtptrkVpMaxFDDmaxOrgan[i].Y)));
 					}
                 }
 
@@ -927,7 +927,7 @@ namespace CLFormasSecundarias
 					// so the first is used as it is.
 					if (vtptrFDDminTemp[i].X == vtptrFDDmaxTemp[i].X) vtptrDadosExameAtualCCCVFDD[i] = vtptrFDDminTemp[i];
 					else
-						vtptrDadosExameAtualCCCVFDD[i] = new PointF(CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMinSpectrum, vtptrFDDminTemp[i].X), new PointF(fddMaxSpectrum, vtptrFDDmaxTemp[i].X)), CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMaxSpectrum, vtptrFDDminTemp[i].Y), new PointF(fddMinSpectrum, vtptrFDDmaxTemp[i].Y)));					
+						vtptrDadosExameAtualCCCVFDD[i] = new PointF(CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMinSpectrum, vtptrFDDminTemp[i].X), new PointF(fddMaxSpectrum, vtptrFDDmaxTemp[i].X)), CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMinSpectrum, vtptrFDDminTemp[i].Y), new PointF(fddMaxSpectrum, vtptrFDDmaxTemp[i].Y)));					
 				}
 
 				// The reference rows give each organ its label and positions; their numbers are
