@@ -42,11 +42,13 @@ namespace Tests
         {
             var vistos = new List<string>();
             var tratados = new HashSet<Form>();
+            var esperas = new Dictionary<Form, int>();
             var timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal && f.Visible && tratados.Add(f))
+                    // A window is answered a few ticks after it shows, once it has finished opening.
+                    if (f.Modal && f.Visible && (esperas[f] = esperas.ContainsKey(f) ? esperas[f] + 1 : 0) >= 3 && tratados.Add(f))
                     {
                         vistos.Add(Texto(f));
                         if (vistos.Count <= respostas.Length) respostas[vistos.Count - 1](f);

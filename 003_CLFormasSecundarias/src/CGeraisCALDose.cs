@@ -68,7 +68,7 @@ namespace CLFormasSecundarias
                     {
                         if (strsListaArquivos[k].Contains(strExtensao))
                         {
-                            strsLinhaCaminho = strsListaArquivos[k].Split('\\');
+                            strsLinhaCaminho = strsListaArquivos[k].Split('\\', '/');
                             strChave = strsLinhaCaminho[strsLinhaCaminho.Length - 1].Substring(0, 15);
 
                             fsBase = new FileStream(
@@ -162,7 +162,7 @@ namespace CLFormasSecundarias
                         if (strsListaArquivos[k].Contains(strExtensaoESAK) || strsListaArquivos[k].Contains(strExtensaoINAK)
                             || strsListaArquivos[k].Contains(strExtensaoKAP))
                         {
-                            strsLinhaCaminho = strsListaArquivos[k].Split('\\');
+                            strsLinhaCaminho = strsListaArquivos[k].Split('\\', '/');
                             strChave = strsLinhaCaminho[strsLinhaCaminho.Length - 1].Substring(0, strsLinhaCaminho[strsLinhaCaminho.Length - 1].IndexOf(".DATA"));
 
                             streamWriter.WriteLine();
