@@ -143,9 +143,6 @@ namespace QualaLor {
                 mtE=new AlgebraLinear(mtE.MTR); //Trabalha sobre uma copia, preservando a matriz fornecida.
                 int nl=mtE.MTR.GetLength(0);
                 
-                float det=mtE.MTR[0,0];
-                for(int i=1; i<nl; i++) det=det*mtE.MTR[i,i];
-                if(det==0.0f) return 0.0f; //Se ao menos um DAP==0, det==0.
                 //Algoritimo de ESCALONAMENTO por PIVOTACAO.
                 int np=0;
                 for(int k=0; k<nl; ) { //Para cada um dos nl pivos, k.

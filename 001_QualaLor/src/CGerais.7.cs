@@ -89,7 +89,7 @@ namespace QualaLor
       vtptreal2D vtptr = new vtptreal2D(256);
       ContaCT(vtptr, bmp);
       PointF ptrMaxima = vtptr.VTPTR2D[0];
-      for (int i = 1; i < vtptr.VTPTR2D.Length; i++) if (ptrMaxima.X < vtptr.VTPTR2D[i].Y)
+      for (int i = 1; i < vtptr.VTPTR2D.Length; i++) if (ptrMaxima.Y < vtptr.VTPTR2D[i].Y)
           ptrMaxima = vtptr.VTPTR2D[i];
       return ptrMaxima.X;
     } //public static float Moda(float[,] mt)

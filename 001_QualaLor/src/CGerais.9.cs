@@ -633,9 +633,9 @@ namespace QualaLor
             return s;
         }
 
-        public static byte Soma(byte[, ,] buf)
+        public static long Soma(byte[, ,] buf)
         {
-            byte s = 0;
+            long s = 0;
 
             for (int z = 0; z < buf.GetLength(0); z++)
             {

@@ -11,7 +11,7 @@ namespace QualaLor
             if (Mt3D == null)
                 throw new ArgumentException("Memória insuficiente");
         }
-        public MatrizComplexa3D(NumeroComplexo[] M)
+        public MatrizComplexa3D(NumeroComplexo[,,] M)
         {
             Mt3D = new NumeroComplexo[M.GetLength(0), M.GetLength(1), M.GetLength(2)];
             if (Mt3D == null) throw new Exception("Memória insuficiente");

@@ -1,0 +1,200 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using QualaLor;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs Q2 to Q17 of the general library, each through its own entry points, with the slips they showed.
+    public class BibliotecaTests
+    {
+        static CFantoma Volume(int fatias, int linhas, int colunas, Func<int, int, int, int> id)
+        {
+            var fan = new CFantoma(fatias, linhas, colunas);
+            for (int k = 0; k < fatias; k++) for (int i = 0; i < linhas; i++) for (int j = 0; j < colunas; j++)
+                        fan.Buf1D[fan.VoxelAtual(k, i, j)] = (byte)id(k, i, j);
+            return fan;
+        }
+
+        static Bitmap Imagem(int w, int h, Func<int, int, int> cinza)
+        {
+            var b = new Bitmap(w, h);
+            for (int y = 0; y < h; y++) for (int x = 0; x < w; x++) { int c = cinza(x, y); b.SetPixel(x, y, Color.FromArgb(c, c, c)); }
+            return b;
+        }
+
+        static int[,] Cinzas(Bitmap b)
+        {
+            var m = new int[b.Height, b.Width];
+            for (int y = 0; y < b.Height; y++) for (int x = 0; x < b.Width; x++) m[y, x] = b.GetPixel(x, y).R;
+            return m;
+        }
+
+        // Q2: a slice is deleted from a volume; the slices after it move up.
+        [Fact]
+        public void DeletaFatia()
+        {
+            var fan = Volume(3, 2, 2, (k, i, j) => 10 * k + 1);
+            var saida = new CFantoma(2, 2, 2);
+            Assert.True(CGerais.Deleta(1, fan, saida));
+            Assert.Equal(new byte[] { 1, 1, 1, 1, 21, 21, 21, 21 }, saida.Buf1D);
+        }
+
+        // Q3: centring a volume moves the box of non-background voxels (ptMinMax3D) to the middle.
+        [Fact]
+        public void CentralizaVolume()
+        {
+            var fan = Volume(4, 4, 4, (k, i, j) => k == 0 && i == 0 && j < 2 ? 7 : 0);
+            paralelepipedo caixa = CGerais.ptMinMax3D(0, fan);
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { caixa.PTI3DLocalizacao.X, caixa.PTI3DLocalizacao.Y, caixa.PTI3DLocalizacao.Z });
+            Assert.Equal(new uint[] { 2, 1, 1 }, new[] { caixa.SIZE3D.Colunas, caixa.SIZE3D.Linhas, caixa.SIZE3D.Fatias });
+            var saida = new CFantoma(4, 4, 4);
+            CGerais.Centraliza(0, fan, saida);
+            Assert.Equal(7, saida.Buf1D[saida.VoxelAtual(1, 1, 1)]);
+            Assert.Equal(7, saida.Buf1D[saida.VoxelAtual(1, 1, 2)]);
+            Assert.Equal(2, saida.Buf1D.Count(v => v == 7));
+        }
+
+        // Q4: a slice renders to a grey Bitmap of its organ ids.
+        [Fact]
+        public void FatiaParaBitmap()
+        {
+            var fan = Volume(2, 2, 3, (k, i, j) => 50 * k + j);
+            var bmp = new Bitmap(3, 2);
+            CGerais.Converte(1, fan, bmp);
+            Assert.Equal(new[,] { { 50, 51, 52 }, { 50, 51, 52 } }, Cinzas(bmp));
+        }
+
+        // Q5: voxels counted per organ id, and the box that holds an organ.
+        [Fact]
+        public void EstatisticaDeOrgaos()
+        {
+            var fan = Volume(2, 3, 3, (k, i, j) => k == 1 && i > 0 ? 5 : 1);
+            Point[] contagem = CFantoma.ContaVoxels(fan);
+            Assert.Contains(new Point(5, 6), contagem);
+            Assert.Contains(new Point(1, 12), contagem);
+            paralelepipedo p = CFantoma.ParalelepipedoContemOrgao(5, fan);
+            Assert.Equal(new[] { 0, 1, 1 }, new[] { p.PTI3DLocalizacao.X, p.PTI3DLocalizacao.Y, p.PTI3DLocalizacao.Z });
+            Assert.Equal(new uint[] { 3, 2, 1 }, new[] { p.SIZE3D.Colunas, p.SIZE3D.Linhas, p.SIZE3D.Fatias });
+            Assert.Equal(6, CGerais.ContaCT(5, fan));
+        }
+
+        // Q6: the Sierpinski carpet has its holes where the rule says, and EPrimo tells primes.
+        [Fact]
+        public void Fractais()
+        {
+            Bitmap tapete = CFactais.TapeteSierpinski(1, 255, 0);
+            Assert.Equal(3, tapete.Width);
+            Assert.Equal(0, tapete.GetPixel(1, 1).R);
+            Assert.Equal(255, tapete.GetPixel(0, 0).R);
+            Assert.True(CFactais.EPrimo(13));
+            Assert.False(CFactais.EPrimo(15));
+        }
+
+        // Q9: float matrix to Bitmap and back.
+        [Fact]
+        public void ConversoesMatrizBitmap()
+        {
+            var mt = new float[,] { { 0, 100 }, { 200, 255 } };
+            var bmp = new Bitmap(2, 2);
+            CGerais.Converte(mt, bmp);
+            var volta = new float[2, 2];
+            CGerais.Converte(bmp, volta);
+            Assert.Equal(mt, volta);
+        }
+
+        // Q10: the negative of an image.
+        [Fact]
+        public void Negativo()
+        {
+            var e = Imagem(2, 1, (x, y) => 40 * x + 10);
+            var s = new Bitmap(2, 1);
+            CGerais.Negativo(e, s);
+            Assert.Equal(new[,] { { 245, 205 } }, Cinzas(s));
+        }
+
+        // Q11: a 3x3 median filter removes an impulse.
+        [Fact]
+        public void FiltroMediana()
+        {
+            var e = Imagem(5, 5, (x, y) => x == 2 && y == 2 ? 255 : 20);
+            var s = new Bitmap(5, 5);
+            CGerais.Mediana(new Size(3, 3), e, s);
+            Assert.Equal(20, s.GetPixel(2, 2).R);
+        }
+
+        // Q12: image product (element by element, mtreal *) rescaled to 0-255.
+        [Fact]
+        public void MultiplicacaoDeImagens()
+        {
+            var a = Imagem(2, 1, (x, y) => 10 + 10 * x);
+            var b = Imagem(2, 1, (x, y) => 30 - 10 * x);
+            var s = new Bitmap(2, 1);
+            CGerais.Multiplicacao(a, b, s);
+            Assert.Equal(new[,] { { 0, 255 } }, Cinzas(s));
+        }
+
+        // Q13: Gaussian noise with zero sigma leaves the image; with sigma it changes it.
+        [Fact]
+        public void RuidoGaussiano()
+        {
+            var a = Imagem(8, 8, (x, y) => 8 * x + 16 * y);
+            var antes = Cinzas(a);
+            Assert.True(CGerais.RuidoGauss(new SizeF(0, 20), a));
+            Assert.NotEqual(antes, Cinzas(a));
+            double m = Enumerable.Range(0, 20000).Select(i => CGNA.rann(5, 2)).Average();
+            Assert.InRange(m, 4.9, 5.1);
+            Assert.Equal(double.MinValue, CGNA.ranexp(0));
+        }
+
+        // Q14: the mode is the most frequent grey level, and a byte volume sums past 255.
+        [Fact]
+        public void ModaESoma()
+        {
+            Assert.Equal(7f, CGerais.Moda(new float[,] { { 7, 7, 7 }, { 200, 1, 1 } }));
+            var buf = new byte[2, 2, 2];
+            for (int i = 0; i < 2; i++) for (int j = 0; j < 2; j++) for (int k = 0; k < 2; k++) buf[i, j, k] = 200;
+            Assert.Equal(1600, CGerais.Soma(buf));
+        }
+
+        // Q15: the 2D FFT of an image is inverted back to it.
+        [Fact]
+        public void FFT2DIdaEVolta()
+        {
+            var mt = new mtreal(4, 4);
+            for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) mt.MTR[i, j] = i * 4 + j;
+            MatrizComplexa f = Fourier.FFT2D(mt);
+            Assert.Equal(120f, f.Matriz[2, 2].Real, 3); // shifted: the mean term sits at the centre
+            mtreal volta = Fourier.IFFT2D(f);
+            for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) Assert.Equal(mt.MTR[i, j], volta.MTR[i, j], 3);
+        }
+
+        // Q16: complex arithmetic, and a 3D complex matrix built from an array.
+        [Fact]
+        public void Complexos()
+        {
+            var p = new NumeroComplexo(1, 2) * new NumeroComplexo(3, -1);
+            Assert.Equal(new[] { 5f, 5f }, new[] { p.Real, p.Imag });
+            var q = new NumeroComplexo(5, 5) / new NumeroComplexo(3, -1);
+            Assert.Equal(new[] { 1f, 2f }, new[] { q.Real, q.Imag });
+            var arr = new NumeroComplexo[2, 1, 3];
+            arr[1, 0, 2] = new NumeroComplexo(4, 4);
+            var m3 = new MatrizComplexa3D(arr);
+            Assert.Equal(4f, m3.Mt3D[1, 0, 2].Imag);
+        }
+
+        // Q17: determinant (also with a zero on the diagonal), inverse and a linear system.
+        [Fact]
+        public void AlgebraLinearDeterminanteInversa()
+        {
+            Assert.Equal(-1f, AlgebraLinear.Determinante(new AlgebraLinear(new float[,] { { 0, 1 }, { 1, 0 } })));
+            Assert.Equal(-2f, AlgebraLinear.Determinante(new AlgebraLinear(new float[,] { { 1, 2 }, { 3, 4 } })), 4);
+            AlgebraLinear inv = AlgebraLinear.Inversa(new AlgebraLinear(new float[,] { { 0, 2 }, { 1, 0 } }));
+            Assert.Equal(new float[,] { { 0, 1 }, { 0.5f, 0 } }, inv.MTR);
+            float[,] x = AlgebraLinear.SistemasLineares(new float[,] { { 2, 1 }, { 1, 3 } }, new float[,] { { 5 }, { 10 } });
+            Assert.Equal(1f, x[0, 0], 4);
+            Assert.Equal(3f, x[1, 0], 4);
+        }
+    }
+}
