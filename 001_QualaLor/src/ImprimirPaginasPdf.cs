@@ -76,6 +76,8 @@ namespace QualaLor
             docPDFSaida.PageLayout= PdfSharp.Pdf.PdfPageLayout.TwoColumnLeft;//Essa propriedade é importante para dialogo de impressão funcionar corretamente
                                                                           //
                                                                           // Create font.
+            if (System.Type.GetType("Mono.Runtime") != null && PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new FonteDejaVu();
             XFont font= new XFont("Arial", 11);
             XStringFormat format = new XStringFormat();
             format.Alignment = XStringAlignment.Center;
