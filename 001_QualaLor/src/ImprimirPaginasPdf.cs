@@ -96,7 +96,7 @@ namespace QualaLor
             }
             // ================================================================================
             // 
-            string[] strListaDirTemporario= this.strNomeArquivoEntrada.Split('\\');
+            string[] strListaDirTemporario= this.strNomeArquivoEntrada.Split('\\', '/');
             // The last path segment is replaced with the fixed name. "C:\Docs\a.pdf" becomes
             // "C:\Docs\ArquivoGerado.pdf", overwriting any earlier output.
             string strNomeArquivoSaida= this.strNomeArquivoEntrada.Replace(strListaDirTemporario[strListaDirTemporario.Length-1],"ArquivoGerado.pdf");
