@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QualaLor;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs Q27, Q28 and Q31 to Q33: saving and reading data, the image viewers, the slice player and the size dialog.
+    public class JanelasTests
+    {
+        static string Temporario(string ext) { return Path.Combine(Path.GetTempPath(), "q_" + Path.GetRandomFileName() + ext); }
+
+        // Q27 and Q28: a table of CLinha is saved with a format and read back from the text file into lines.
+        [Fact]
+        public void SalvaTabelaELeDeVolta()
+        {
+            string nome = Temporario(".txt");
+            var lista = new ArrayList { new CLinha("1", "2.5"), new CLinha("2", "3.5") };
+            using (var sw = new StreamWriter(nome)) CGerais.SalvaTabela("{0} {1}", "X Y", lista, sw);
+            var linhas = new List<string>();
+            CGerais.Converte(nome, linhas);
+            Assert.Equal(new[] { "X Y", "1 2.5", "2 3.5" }, linhas);
+            var pontos = new PointF[2];
+            var tabela = new ArrayList();
+            CGerais.Converte(linhas.Skip(1).ToList(), tabela);
+            CGerais.Converte(tabela, pontos);
+            Assert.Equal(new PointF(2, 3.5f), pontos[1]);
+        }
+
+        // Q31: VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction.
+        [Fact]
+        public void VisualizarBmpRetanguloDeCorte()
+        {
+            using (var v = new VisualizarBMP(null, new Bitmap(40, 30), Point.Empty))
+            {
+                Ui.Chama(v, "VisualizarBMP_MouseDown", v, new MouseEventArgs(MouseButtons.Left, 1, 20, 15, 0));
+                Ui.Chama(v, "VisualizarBMP_MouseUp", v, new MouseEventArgs(MouseButtons.Left, 1, 10, 25, 0));
+                Assert.Equal(new Rectangle(10, 15, 11, 11), v.retCorte);
+            }
+        }
+
+        // Q31: VisualizarGRAFICO shows an image file in a window of its size.
+        [Fact]
+        public void VisualizarGraficoAbreArquivo()
+        {
+            string nome = Temporario(".png");
+            new Bitmap(120, 80).Save(nome);
+            using (var v = new QualaLor.VisualizarGRAFICO(null, nome))
+            {
+                Assert.Equal(new Size(120, 80), v.ClientSize);
+                Assert.Equal(nome, v.Text);
+            }
+        }
+
+        // Q32: the slice player steps through the slices of an .sgi, stops on a click, and deletes the current slice into a new .sgi.
+        [Fact]
+        public void VisualizarSgiTocaEDeleta()
+        {
+            string nome = Temporario(".sgi");
+            var fan = new CFantoma(3, 2, 2) { Nome = nome };
+            for (int i = 0; i < fan.Buf1D.Length; i++) fan.Buf1D[i] = (byte)(i / 4 + 1);
+            CFantoma.WriteSGI(fan);
+            using (var v = new VisualizarSGI(false, null, nome, new OpenFileDialog()))
+            {
+                Ui.Chama(v, "timerImagem_Tick", v, EventArgs.Empty);
+                Ui.Chama(v, "timerImagem_Tick", v, EventArgs.Empty);
+                Assert.Equal("2 / 3", v.Text);
+                Ui.Chama(v, "VisualizarSGI_MouseDown", v, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Ui.Chama(v, "VisualizarSGI_KeyDown", v, new KeyEventArgs(Keys.Down));
+                Assert.Equal(1u, Ui.Campo<uint>(v, "fatiaAtual"));
+                string novo = Temporario(".sgi");
+                Ui.Dialogos(() => Ui.Chama(v, "menuItemDeletar_Click", v, EventArgs.Empty), PdfTests.Arquivo(novo));
+                var lido = new CFantoma(novo);
+                Assert.Equal(2u, lido.Fatias);
+                Assert.Equal(new byte[] { 1, 1, 1, 1, 3, 3, 3, 3 }, lido.Buf1D);
+            }
+        }
+
+        // Q33: SizeColunaLinhaFatia turns the three boxes into points and sizes; an empty box counts as 0.
+        [Fact]
+        public void DialogoColunaLinhaFatia()
+        {
+            using (var d = new SizeColunaLinhaFatia(null))
+            {
+                Ui.Campo<TextBox>(d, "textBoxColunas").Text = "4";
+                Ui.Campo<TextBox>(d, "textBoxLinhas").Text = "3";
+                Ui.Clica(d, "buttonCalcular_Click");
+                Assert.True(d.bCalcular);
+                Assert.Equal(new uint[] { 4, 3, 0 }, new[] { SizeColunaLinhaFatia.sizei3d.Colunas, SizeColunaLinhaFatia.sizei3d.Linhas, SizeColunaLinhaFatia.sizei3d.Fatias });
+                Assert.Equal(new Point(4, 3), SizeColunaLinhaFatia.pti2d);
+            }
+        }
+    }
+}
