@@ -1,0 +1,63 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using QualaLor;
+using Xunit;
+
+namespace Tests
+{
+    public class GraficosTests
+    {
+        // Q21: a linear plot of kitGraficos points with its fitted line, drawn by GDI+ onto a bitmap.
+        [Fact]
+        public void GraficoLinearGdi()
+        {
+            var pontos = new[] { new PointF(0, 1), new PointF(1, 3), new PointF(2, 5), new PointF(3, 7) };
+            var kit = new kitGraficos(pontos);
+            var bmp = new Bitmap(400, 300);
+            kit.gr = Graphics.FromImage(bmp);
+            kit.retGraphics = new Rectangle(0, 0, 400, 300);
+            kit.retrMundo = new RectangleF(0, 0, 0, 0);
+            kit.sizerdxy = new SizeF(1, 2);
+            kit.pti2dNRotulosSecudarios = new Point(1, 1);
+            kit.pti2dNCasasDecimais = new Point(0, 0);
+            kit.strTipo = "Linear";
+            kit.corFundo = Color.White;
+            kit.ptrCoefs = new PointF(CRegressaoLinear.InclinacaoLinear(pontos), CRegressaoLinear.IntercepcaoLinear(pontos));
+            kit.retrMundo = CGraficos.AjustaRetrMundo(kit);
+            CGraficos.DesenhaGraficos(kit);
+            int cores = Enumerable.Range(0, 400 * 300).Select(i => bmp.GetPixel(i % 400, i / 400).ToArgb()).Distinct().Count();
+            Assert.True(cores > 3);
+            Assert.Equal(2f, kit.ptrCoefs.X, 4);
+        }
+
+        // Q30: the enabled states of a form's controls are kept and its text boxes cleared but one.
+        [Fact]
+        public void EstadosDosControles()
+        {
+            using (var f = new Form())
+            {
+                var a = new TextBox { Name = "a", Text = "1" };
+                var b = new TextBox { Name = "b", Text = "2", Enabled = false };
+                f.Controls.AddRange(new Control[] { a, b });
+                var estados = CGerais.ObtemEstadosControlesEnabled(f.Controls);
+                Assert.False(estados["b"]);
+                Assert.True(estados["a"]);
+                CGerais.LimpaColecaoTextBox(f.Controls, b);
+                Assert.Equal(new[] { "", "2" }, new[] { a.Text, b.Text });
+                CGerais.DesabilitaColecaoControl(f.Controls);
+                Assert.False(a.Enabled);
+            }
+        }
+
+        // Q7: a random bone-percentage cube: the edge, the marrow id and the share of bone voxels.
+        [Fact]
+        public void FantomaAleatorioDeOsso()
+        {
+            var fan = new CFantoma(5, "osso.sgi", new ptint3D(10, 1, 2), 30.0);
+            Assert.Equal(1000u, fan.NVoxels);
+            Assert.Equal(300, fan.Buf1D.Count(v => v == 2));
+            Assert.Equal(700, fan.Buf1D.Count(v => v == 1));
+        }
+    }
+}
