@@ -122,6 +122,21 @@ namespace Tests
                     Assert.Equal(new[] { "Tubo B", "Tubo A" }, curvas);
                     Assert.Equal("2", e.C<TextBox>("textBoxNPontosRendimento").Text);
                 }
+                // Replacing "Tubo A" with points pasted from the clipboard (tab-separated, as from a spreadsheet).
+                using (var e = new Entrada("en-US"))
+                {
+                    e.Exame("radioButtonFASH_STA", "15", "radioButtonPA", "10", "80", "100");
+                    e.Marca("radioButtonINAKSIM", Curva(0, "radioButtonSubstituir"));
+                    Clipboard.SetText("50\t20\r\n100\t70\r\n120\t95");
+                    e.Clica("buttonAreaDeTransferencia");
+                    e.Texto("textBoxNPontosRendimento", "3");
+                    e.Clica("buttonCalcularINAKESAKBSF");
+                    e.Clica("buttonSalvarCurvaRendimento");
+                }
+                string curvasSalvas = File.ReadAllText("ArquivoCurvasRendimento.txt").Replace("\r", "");
+                Assert.Contains("Tubo B\nInstituição: Hospital Exemplo\n", curvasSalvas.Substring(curvasSalvas.IndexOf("Tubo A")));
+                Assert.Contains("Quantidade de pontos na curva de rendimento: 3\nPotencial (kV)\n50\n100\n120\n", curvasSalvas);
+                Assert.DoesNotContain("\n60\n80\n100\n", curvasSalvas);
             }
             finally { File.WriteAllText("ArquivoCurvasRendimento.txt", antes); }
         }

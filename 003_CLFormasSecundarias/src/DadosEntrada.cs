@@ -1531,7 +1531,7 @@ namespace CLFormasSecundarias {
               //Chegou na ultima curva adicional
 
               while (true) {
-                if (nLinha < strsListaDoArquivoCurvasDeRendimento.Count - 2) {
+                if (nLinha < strsListaDoArquivoCurvasDeRendimento.Count - 1) {
                   strLinha = strsListaDoArquivoCurvasDeRendimento[++nLinha];
                   streamWriter.WriteLine(strLinha);
                 }
