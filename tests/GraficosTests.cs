@@ -59,5 +59,24 @@ namespace Tests
             Assert.Equal(300, fan.Buf1D.Count(v => v == 2));
             Assert.Equal(700, fan.Buf1D.Count(v => v == 1));
         }
+    
+        // Q25: an image and a table drawn onto a print page (the PrintPage helpers; no printer here).
+        [Fact]
+        public void ImprimeImagemETabela()
+        {
+            var pagina = new Bitmap(300, 200);
+            using (var g = Graphics.FromImage(pagina))
+            {
+                var e = new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(20, 30, 260, 150), new Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings());
+                var bmp = new Bitmap(10, 10);
+                using (var gb = Graphics.FromImage(bmp)) gb.Clear(Color.Red);
+                CGerais.ImprimeImagem(bmp, e);
+                Assert.Equal(Color.Red.ToArgb(), pagina.GetPixel(25, 35).ToArgb());
+                var kit = new kitGraficos(pagina) { gr = g, retGraphics = new Rectangle(0, 100, 300, 100) };
+                int linhas = 0;
+                CGerais.ImprimeTabela(ref linhas, 12, new PointF(0, 100), "{0} {1}", "X Y", kit, new System.Collections.ArrayList { new CLinha("1", "2"), new CLinha("3", "4") });
+                Assert.Equal(2, linhas);
+            }
+        }
     }
 }
