@@ -75,6 +75,9 @@ namespace Tests
                 Assert.Equal(4, tabela.Rows.Sum(r => r.GetCells().Length));
                 doc.Add(tabela);
                 doc.Add(CGerais.CriaImagem(chart, new PointF(50, 400)));
+                // The overload that keeps a temporary BMP in the PDF's folder.
+                doc.Add(CGerais.CriaImagem(chart, pdf, "grafico.bmp", new PointF(50, 200)));
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(pdf), "grafico.bmp")));
                 doc.Close();
             }
             Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));

@@ -32,6 +32,20 @@ namespace Tests
             Assert.Equal(new PointF(2, 3.5f), pontos[1]);
         }
 
+        // Q27: a volume saved as RAW and SGI stacks, with its voxel count per organ in Ids.dat beside them.
+        [Fact]
+        public void SalvaPilhasComContagem()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "q27" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            var fan = new CFantoma(1, 2, 2);
+            fan.Buf1D[0] = 3;
+            Ui.Dialogos(() => CGerais.SalvaImagemRAWSGI(true, fan), PdfTests.Arquivo(Path.Combine(pasta, "vol.sgi")));
+            Assert.Equal(new byte[] { 3, 0, 0, 0 }, new CFantoma(Path.Combine(pasta, "vol.sgi")).Buf1D);
+            Assert.Contains("3\t1", File.ReadAllText(Path.Combine(pasta, "Ids.dat")));
+            Directory.Delete(pasta, true);
+        }
+
         // Q31: VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction.
         [Fact]
         public void VisualizarBmpRetanguloDeCorte()

@@ -681,7 +681,7 @@ namespace QualaLor
         public static iTextSharp.text.Image CriaImagem(Chart chart, String strNomeCompletoPDF, string strNomeImagemTemp, PointF ptrLocalizacao)
         {
             int aux = strNomeCompletoPDF.Length;
-            do { aux--; } while (strNomeCompletoPDF[aux] != '\\');
+            do { aux--; } while (strNomeCompletoPDF[aux] != '\\' && strNomeCompletoPDF[aux] != '/');
 
             string strNome = strNomeCompletoPDF.Substring(0, aux + 1); // Nome da pasta do PDF 
             string strNomeCBMP; // Nome da imagem temporária a ser utilizada 

@@ -724,7 +724,7 @@ namespace QualaLor {
 
                 if (bContarVoxelsPorOrgaos) {
                     Point[] qv = CFantoma.ContaVoxels(fan);
-                    int index = fan.Nome.LastIndexOf('\\');
+                    int index = fan.Nome.LastIndexOfAny(new char[] { '\\', '/' });
                     int qtdpx2d = qv[0].Y;
                     for (int i = 1; i < qv.Length; i++) qtdpx2d += qv[i].Y;
                     string endereco = fan.Nome.Substring(0, index + 1);
