@@ -47,11 +47,21 @@ namespace Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    // A window is answered a few ticks after it shows, once it has finished opening.
-                    if (f.Modal && f.Visible && (esperas[f] = esperas.ContainsKey(f) ? esperas[f] + 1 : 0) >= 3 && tratados.Add(f))
+                    // A window is answered a few ticks after it shows, once it has finished opening; an answer that
+                    // fails while it is still opening is tried again, and a window left open too long is closed.
+                    if (f.Modal && f.Visible && (esperas[f] = esperas.ContainsKey(f) ? esperas[f] + 1 : 0) >= 3 && !tratados.Contains(f))
                     {
-                        vistos.Add(Texto(f));
-                        if (vistos.Count <= respostas.Length) respostas[vistos.Count - 1](f);
+                        string texto = Texto(f);
+                        try
+                        {
+                            if (vistos.Count < respostas.Length) respostas[vistos.Count](f);
+                        }
+                        catch (Exception)
+                        {
+                            if (esperas[f] < 100) continue;
+                        }
+                        tratados.Add(f);
+                        vistos.Add(texto);
                         if (!f.IsDisposed && f.Visible) f.Close();
                     }
             };
