@@ -62,7 +62,7 @@ namespace Tests
         [Fact]
         public void VisualizarGraficoAbreArquivo()
         {
-            string nome = Temporario(".png");
+            string nome = Temporario(".bmp");
             new Bitmap(120, 80).Save(nome);
             using (var v = new QualaLor.VisualizarGRAFICO(null, nome))
             {

@@ -64,7 +64,7 @@ namespace Tests
                 Ui.Campo<Button>(v, "buttonCalcular").PerformClick();
                 Assert.True(Ui.Campo<bool>(v, "bDesenhar"));
                 Assert.True(TemTinta(v.imagemExame));
-                string jpg = Path.Combine(Path.GetTempPath(), "vis_" + Path.GetRandomFileName() + ".jpg");
+                string jpg = Path.Combine(Path.GetTempPath(), "vis_" + Path.GetRandomFileName());
                 Ui.Campo<SaveFileDialog>(principal, "saveFileDialogJPG").FileName = jpg;
                 Ui.Dialogos(() => Ui.Campo<ToolStripMenuItem>(v, "salvarComoToolStripMenuItem").PerformClick(), d => d.AcceptButton.PerformClick());
                 Assert.True(File.Exists(jpg));
