@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using QualaLor;
@@ -8,6 +9,30 @@ namespace Tests
 {
     public class GraficosTests
     {
+        // Q22: the Histogramas window reads an image, keeps its normalised histogram and saves its plot (fSalvaImagem).
+        // Its files stay in a folder of their own, deleted after: Mono's file dialog hangs on JPGs in the folder it shows.
+        [Fact]
+        public void HistogramaDeImagemESalvaGrafico()
+        {
+            string pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "q22_" + Path.GetRandomFileName())).FullName;
+            string bmp = Path.Combine(pasta, "entrada.bmp"), jpg = Path.Combine(pasta, "grafico.jpg");
+            var img = new Bitmap(4, 2);
+            for (int x = 0; x < 4; x++) for (int y = 0; y < 2; y++) img.SetPixel(x, y, x < 3 ? Color.FromArgb(10, 10, 10) : Color.FromArgb(200, 200, 200));
+            img.Save(bmp);
+            try
+            {
+                using (var h = new Histogramas(true, true, null, new OpenFileDialog(), new OpenFileDialog()))
+                {
+                    h.Show();
+                    Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(bmp));
+                    Assert.Equal(new[] { new PointF(10, 0.75f), new PointF(200, 0.25f) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
+                    Ui.Dialogos(() => Ui.Clica(h, "menuItemSalvarComo_Click"), PdfTests.Arquivo(jpg));
+                    using (var salvo = new Bitmap(jpg)) Assert.Equal(Ui.Campo<PictureBox>(h, "pictureBoxGrafico").Size, salvo.Size);
+                }
+            }
+            finally { Directory.Delete(pasta, true); }
+        }
+
         // Q21: a linear plot of kitGraficos points with its fitted line, drawn by GDI+ onto a bitmap.
         [Fact]
         public void GraficoLinearGdi()
