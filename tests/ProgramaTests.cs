@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
@@ -45,6 +46,29 @@ namespace Tests
                 Assert.Single(vistos);
                 Assert.Contains("About CALDose_X_5.0", vistos[0]);
                 Assert.Contains("Close", vistos[0]);
+            }
+        }
+
+        // P3: Exit closes the main window and every window it opened; in an AppDomain of its own, as
+        // Application.Exit ends the message loops of the whole domain.
+        [Fact]
+        public void SairFechaTodasAsJanelas()
+        {
+            AppDomain dominio = AppDomain.CreateDomain("P3", null, AppDomain.CurrentDomain.SetupInformation);
+            var saida = (Saida)dominio.CreateInstanceAndUnwrap(typeof(Saida).Assembly.FullName, typeof(Saida).FullName);
+            Assert.Equal("0", saida.Sai());
+        }
+
+        public class Saida : MarshalByRefObject
+        {
+            public string Sai()
+            {
+                Form1 f = Abre("en-US");
+                f.Show();
+                Ui.Chama(f, "arquivosToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "5" }, EventArgs.Empty);
+                if (Application.OpenForms.Count != 2) return "not opened";
+                Ui.Clica(f, "buttonFecharPrograma_Click");
+                return Application.OpenForms.Count.ToString();
             }
         }
     }
