@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,16 +31,6 @@ namespace Tests
             Ui.Dialogos(salvar, d => d.AcceptButton.PerformClick());
             return nome;
         }
-
-        static Bitmap Pagina(object f)
-        {
-            var bmp = new Bitmap(850, 1100);
-            using (var g = Graphics.FromImage(bmp))
-                Ui.Chama(f, "Imprimir", null, new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings()));
-            return bmp;
-        }
-
-        static bool TemTinta(Bitmap b) { for (int y = 0; y < b.Height; y += 2) for (int x = 0; x < b.Width; x += 2) if (b.GetPixel(x, y).R < 128) return true; return false; }
 
         // P4: each group opens in turn; a kV or FDD out of the exam's range, or no charge, gives the code's message.
         [Theory]
@@ -160,7 +149,7 @@ namespace Tests
                 var menu = vg.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().ToList();
                 string jpg = Salva(e.Principal, "saveFileDialogJPG", () => menu[0].PerformClick());
                 using (var img = Image.FromFile(jpg)) Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, img.RawFormat);
-                Assert.True(TemTinta(Pagina(vg)));
+                Assert.True(Ui.TemTinta(Ui.Pagina(vg)));
                 menu[2].PerformClick();
                 Assert.True(vg.IsDisposed);
             }
@@ -183,7 +172,7 @@ namespace Tests
                 Assert.Contains(adrenais, linhas);
                 Assert.Contains(fsd, linhas);
                 Assert.Contains(linhas, l => l.StartsWith(cultura == "en-US" ? "RISK OF CANCER MORTALITY|" : "Risco de Mortalidade por Câncer|"));
-                Assert.True(TemTinta(Pagina(f)));
+                Assert.True(Ui.TemTinta(Ui.Pagina(f)));
                 string txt = Salva(f, "saveFileDialogTXT", () => Ui.Clica(f, "buttonSalvarComo_Click"));
                 Assert.Contains(adrenais.Split('|')[0], File.ReadAllText(txt));
             }
@@ -202,7 +191,7 @@ namespace Tests
                 e.Marca("radioButtonINAKNAO");
                 Form f = e.Resultado(false, normalizacao);
                 Assert.Contains(linha, Entrada.Linhas(f));
-                Assert.True(TemTinta(Pagina(f)));
+                Assert.True(Ui.TemTinta(Ui.Pagina(f)));
                 string txt = Salva(f, "saveFileDialogTXT", () => Ui.Clica(f, "buttonSalvarComo_Click"));
                 Assert.Contains(linha.Split('|')[0], File.ReadAllText(txt));
             }

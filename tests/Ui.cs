@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,6 +29,23 @@ namespace Tests
         public static void Clica(object o, string metodo, object sender = null)
         {
             Chama(o, metodo, sender, EventArgs.Empty);
+        }
+
+        // The page that a form's PrintPage handler, Imprimir, draws onto a letter-sized bitmap.
+        public static Bitmap Pagina(object f)
+        {
+            var bmp = new Bitmap(850, 1100);
+            using (var g = Graphics.FromImage(bmp))
+                Chama(f, "Imprimir", null, new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings()));
+            return bmp;
+        }
+
+        // Whether a picture holds any dark pixel.
+        public static bool TemTinta(Image img)
+        {
+            var b = new Bitmap(img);
+            for (int y = 0; y < b.Height; y++) for (int x = 0; x < b.Width; x++) if (b.GetPixel(x, y).R < 128) return true;
+            return false;
         }
 
         // Text of a modal window: its caption, the message of a MessageBox, and its controls' texts.

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,13 +32,6 @@ namespace Tests
             return Ui.Campo<GroupBox>(v, grupo).Controls.Cast<Control>().Where(c => c.Enabled).Select(c => c.Name).OrderBy(n => n).ToArray();
         }
 
-        static bool TemTinta(Image img)
-        {
-            var b = new Bitmap(img);
-            for (int y = 0; y < b.Height; y++) for (int x = 0; x < b.Width; x++) if (b.GetPixel(x, y).R < 128) return true;
-            return false;
-        }
-
         // L1: model, exam, projection and field among the stored exams (the next step enabled from the data);
         // the picture of a frontal and of the oblique exam is shown, saved as JPG and printed.
         [Theory]
@@ -63,16 +54,12 @@ namespace Tests
                 Ui.Campo<RadioButton>(v, "radioButtonCampo0").Checked = true;
                 Ui.Campo<Button>(v, "buttonCalcular").PerformClick();
                 Assert.True(Ui.Campo<bool>(v, "bDesenhar"));
-                Assert.True(TemTinta(v.imagemExame));
+                Assert.True(Ui.TemTinta(v.imagemExame));
                 string jpg = Path.Combine(Path.GetTempPath(), "vis_" + Path.GetRandomFileName());
                 Ui.Campo<SaveFileDialog>(principal, "saveFileDialogJPG").FileName = jpg;
                 Ui.Dialogos(() => Ui.Campo<ToolStripMenuItem>(v, "salvarComoToolStripMenuItem").PerformClick(), d => d.AcceptButton.PerformClick());
                 Assert.True(File.Exists(jpg));
-                using (var pagina = new Bitmap(850, 1100)) using (var g = Graphics.FromImage(pagina))
-                {
-                    Ui.Chama(v, "Imprimir", null, new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings()));
-                    Assert.True(TemTinta(pagina));
-                }
+                Assert.True(Ui.TemTinta(Ui.Pagina(v)));
                 // A new phantom resets the later steps.
                 Ui.Campo<RadioButton>(v, "radioButtonMASH_SUP").Checked = true;
                 Assert.Empty(Habilitados(v, "groupBoxProjecoes"));
@@ -97,7 +84,7 @@ namespace Tests
                 var kit = Ui.Campo<kitImagem>(v, "kiti");
                 Assert.Equal("41711200100.TAB", kit.strNomeVisual);
                 Assert.Equal(new float[] { 20, -90, 50, 24, 30, 110 }, new[] { 0, 1, 2, 6, 7, 8 }.Select(i => kit.vtrDadosEntrada[i]));
-                Assert.True(TemTinta(v.imagemExame));
+                Assert.True(Ui.TemTinta(v.imagemExame));
             }
         }
 
