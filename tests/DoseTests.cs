@@ -161,6 +161,7 @@ namespace Tests
         [InlineData("en-US", "70", "100", "ADRENALS|0.154|5.0", "SOURCE-TO-SKIN: 78.0 cm")]
         [InlineData("en-US", "75", "120", "ADRENALS|0.168|5.65", "SOURCE-TO-SKIN: 98.0 cm")]
         [InlineData("pt-BR", "75", "120", "Glândulas Adrenais|0,168|5,65", "SOURCE-TO-SKIN: 98,0 cm")]
+        [InlineData("pt-BR", "70", "100", "Glândulas Adrenais|0,154|5,00", "SOURCE-TO-SKIN: 78,0 cm")]
         public void DosesNosOrgaos(string cultura, string kv, string fdd, string adrenais, string fsd)
         {
             using (var e = new Entrada(cultura))

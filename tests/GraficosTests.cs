@@ -29,6 +29,14 @@ namespace Tests
                     Ui.Dialogos(() => Ui.Clica(h, "menuItemSalvarComo_Click"), PdfTests.Arquivo(jpg));
                     using (var salvo = new Bitmap(jpg)) Assert.Equal(Ui.Campo<PictureBox>(h, "pictureBoxGrafico").Size, salvo.Size);
                 }
+                string sgi = Path.Combine(pasta, "entrada.sgi");
+                CFantoma.WriteSGI(new CFantoma(1, 2, 4) { Nome = sgi });
+                using (var h = new Histogramas(false, true, null, null, new OpenFileDialog()))
+                {
+                    h.Show();
+                    Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(sgi));
+                    Assert.Equal(new[] { new PointF(0, 1) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
+                }
             }
             finally { Directory.Delete(pasta, true); }
         }

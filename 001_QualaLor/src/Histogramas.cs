@@ -353,7 +353,7 @@ namespace QualaLor
 					this.Update();
 					nomeArquivo = openFileDialogSGI.FileName;
 					AbreArquivoHist(nomeArquivo);
-					openFileDialogJPG.Dispose();
+					openFileDialogSGI.Dispose();
 				}
 			}	
 		}

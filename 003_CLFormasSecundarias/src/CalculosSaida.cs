@@ -639,6 +639,8 @@ namespace CLFormasSecundarias
                     string[] strsTemp = CGerais.StrComApenasUmEspaco(strsListaDados4Exames[strsListaDados4Exames.Count - iContaLinhasUteisMesmoExtEKVPeFDD - 3 + i]).Split(' ');
 					vtptrDadosExameAtualCCCVFDD[i] = new PointF(Convert.ToSingle(strsTemp[strsTemp.Length - 2].Replace('.', separador)), Convert.ToSingle(strsTemp[strsTemp.Length - 1].Replace('.', separador)));
 				}
+				// Rows whose X is 0 are left out of the table, as in the interpolation path.
+				for (int i = vtptrDadosExameAtualCCCVFDD.Length - 1, iInicio = strsListaCCSInglesSaida.Count - vtptrDadosExameAtualCCCVFDD.Length - 3; i >= 0; i--) if (vtptrDadosExameAtualCCCVFDD[i].X == 0) strsListaCCSInglesSaida.RemoveAt(iInicio + i);
 			}
 			else
 			{
