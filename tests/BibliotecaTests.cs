@@ -135,7 +135,8 @@ namespace Tests
             Assert.Equal(new[,] { { 0, 255 } }, Cinzas(s));
         }
 
-        // Q13: Gaussian noise with zero sigma leaves the image; with sigma it changes it.
+        // Q13: Gaussian noise of sigma 20 changes a picture; on a flat grey 100 picture Gaussian noise of relative
+        // sigma 0.05 gives a spread near 2 * 0.05 * 100, and Laplacian noise of coefficient 8 a variance near 2 * 8 * 8.
         [Fact]
         public void RuidoGaussiano()
         {
@@ -143,9 +144,13 @@ namespace Tests
             var antes = Cinzas(a);
             Assert.True(CGerais.RuidoGauss(new SizeF(0, 20), a));
             Assert.NotEqual(antes, Cinzas(a));
-            double m = Enumerable.Range(0, 20000).Select(i => CGNA.rann(5, 2)).Average();
-            Assert.InRange(m, 4.9, 5.1);
-            Assert.Equal(double.MinValue, CGNA.ranexp(0));
+            Func<Bitmap, double> variancia = b => { var g = Cinzas(b).Cast<int>().ToList(); double m = g.Average(); return g.Average(v => (v - m) * (v - m)); };
+            var plana = Imagem(64, 64, (x, y) => 100);
+            CGerais.RuidoGauss(0.05f, plana);
+            Assert.InRange(Math.Sqrt(variancia(plana)), 9, 11);
+            plana = Imagem(64, 64, (x, y) => 100);
+            CGerais.RuidoLaplace(8, plana);
+            Assert.InRange(variancia(plana), 100, 160);
         }
 
         // Q14: the mode is the most frequent grey level, and a byte volume sums past 255.

@@ -387,9 +387,9 @@ namespace QualaLor {
             int N = 255;
             for (int l = 0; l < bmp.Height; l++) {
                 for (int w = 0; w < bmp.Width; w++) {
+                    g = Converte(bmp.GetPixel(w, l));
                     r = CGNA.ranu();
                     if (r <= 0.5) {
-                        g = Converte(bmp.GetPixel(w, l));
                         if (r <= ee0) {
                             g -= N;
                         }
