@@ -83,7 +83,8 @@ namespace Tests
             }
         }
 
-        // Q7: a random bone-percentage cube: the edge, the marrow id and the share of bone voxels.
+        // Q7: a random bone-percentage cube: the edge, the marrow id and the share of bone voxels; the organ nearest
+        // the bone percentage becomes bone.
         [Fact]
         public void FantomaAleatorioDeOsso()
         {
@@ -91,6 +92,9 @@ namespace Tests
             Assert.Equal(1000u, fan.NVoxels);
             Assert.Equal(300, fan.Buf1D.Count(v => v == 2));
             Assert.Equal(700, fan.Buf1D.Count(v => v == 1));
+            var orgaos = new CFantoma(1, 1, 10);
+            new byte[] { 3, 3, 3, 4, 4, 4, 4, 4, 5, 5 }.CopyTo(orgaos.Buf1D, 0);
+            Assert.Equal(new byte[] { 9, 9, 9, 7, 7, 7, 7, 7, 7, 7 }, new CFantoma(orgaos, "osso2.sgi", new Point(7, 9), 30f).Buf1D);
         }
     
         // Q25: an image and a table drawn onto a print page (the PrintPage helpers; no printer here).

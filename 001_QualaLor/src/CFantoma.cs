@@ -409,7 +409,7 @@ namespace QualaLor
 					ptiConta[sc].Y / (float)NVoxels);
 			PointF pttPercentualMaisProximo = pttPercentual[0];
 			for (int sc = 1; sc < pttPercentual.Length; sc++)
-				if (Math.Abs(pttPercentual[sc].Y - rPercentual) < Math.Abs(pttPercentual[sc - 1].Y - rPercentual))
+				if (Math.Abs(pttPercentual[sc].Y - rPercentual) < Math.Abs(pttPercentualMaisProximo.Y - rPercentual))
 					pttPercentualMaisProximo = pttPercentual[sc];
 			Point ptiId_IdMO = new Point(1, 2);
 			bool bConflitoNaoSolucionado = true;
