@@ -9,7 +9,8 @@ namespace Tests
 {
     public class EstudosTests
     {
-        // Q8: the synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks.
+        // Q8: the synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks;
+        // the radioiodine study lists each source's activity and coordinates.
         [Fact]
         public void FantomasSinteticos()
         {
@@ -26,6 +27,16 @@ namespace Tests
             // id 1, 2 and 4 of 4 give 50 + 150 * id / 4; voxels without a point are background 0, moved to 1.
             Assert.Equal(new byte[] { 87, 125, 1, 1, 1, 1, 1, 200 }, xy.Buf1D);
             Assert.True(File.Exists(Path.Combine(pasta, "base_energia_yz.sgi")));
+            // Radioiodoterapia: sources 72 and 90 in one slice; each source line gives its own organ's first row (yi).
+            var orgaos = new CFantoma(2, 2, 2) { Nome = Path.Combine(pasta, "e.sgi") };
+            new byte[] { 72, 60, 90, 90 }.CopyTo(orgaos.Buf1D, 0);
+            var fontes = new CFantoma(2, 2, 2) { Nome = Path.Combine(pasta, "fon.sgi") };
+            new byte[] { 72, 0, 0, 90 }.CopyTo(fontes.Buf1D, 0);
+            var ap = new CFantoma(2, 2, 2) { Nome = Path.Combine(pasta, "ap.sgi") };
+            for (int i = 0; i < ap.Buf1D.Length; i++) ap.Buf1D[i] = 10;
+            using (var f = new Form()) Ui.Dialogos(() => CEstudos.Radioiodoterapia(f, orgaos, ap, ap, fontes), d => d.Close());
+            string fonte90 = File.ReadAllLines(Path.Combine(pasta, "eList.dat")).First(l => l.StartsWith("   9 "));
+            Assert.Equal("2", fonte90.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[3]);
             Directory.Delete(pasta, true);
         }
     }
