@@ -104,7 +104,7 @@ namespace Tests
             Assert.Equal(mt, volta);
         }
 
-        // Q10: the negative of an image.
+        // Q10: the negative of an image; a volume quantized to two grey levels keeps its top value.
         [Fact]
         public void Negativo()
         {
@@ -112,6 +112,9 @@ namespace Tests
             var s = new Bitmap(2, 1);
             CGerais.Negativo(e, s);
             Assert.Equal(new[,] { { 245, 205 } }, Cinzas(s));
+            var quantizado = new CFantoma(1, 1, 3);
+            CGerais.Quantizacao(3, 2, Volume(1, 1, 3, (k, i, j) => new[] { 0, 100, 255 }[j]), quantizado);
+            Assert.Equal(new byte[] { 0, 0, 255 }, quantizado.Buf1D);
         }
 
         // Q11: a 3x3 median filter removes an impulse.

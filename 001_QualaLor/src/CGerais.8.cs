@@ -37,7 +37,7 @@ namespace QualaLor {
                                     k1 = 255 * (k1 - p.X) / (p.Y - p.X);
                                     i1 = 0;
                                     while (i1 < nTonsCinza) {
-                                        if (k1 >= h[i1] && k1 < h[i1 + 1]) {
+                                        if (k1 >= h[i1] && (k1 < h[i1 + 1] || i1 == nTonsCinza - 1)) {
                                             if (i1 != 0 && i1 < nTonsCinza - 1)
                                                 index = (byte)((h[i1] + h[i1 + 1]) / 2);
                                             else if (i1 == 0)
@@ -81,7 +81,7 @@ namespace QualaLor {
                                     k1 = 255 * (k1 - p.X) / (p.Y - p.X);
                                     i1 = 0;
                                     while (i1 < nTonsCinza) {
-                                        if (k1 >= h[i1] && k1 < h[i1 + 1]) {
+                                        if (k1 >= h[i1] && (k1 < h[i1 + 1] || i1 == nTonsCinza - 1)) {
                                             if (i1 != 0 && i1 < nTonsCinza - 1)
                                                 index = (byte)((h[i1] + h[i1 + 1]) / 2);
                                             else if (i1 == 0)
