@@ -56,7 +56,7 @@ namespace Tests
             Assert.Equal(2, saida.Buf1D.Count(v => v == 7));
         }
 
-        // Q4: a slice renders to a grey Bitmap of its organ ids.
+        // Q4: a slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90.
         [Fact]
         public void FatiaParaBitmap()
         {
@@ -64,6 +64,9 @@ namespace Tests
             var bmp = new Bitmap(3, 2);
             CGerais.Converte(1, fan, bmp);
             Assert.Equal(new[,] { { 50, 51, 52 }, { 50, 51, 52 } }, Cinzas(bmp));
+            var projecao = new Bitmap(6, 6);
+            CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 4"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao);
+            Assert.Equal(16, Cinzas(projecao).Cast<int>().Count(v => v == 90));
         }
 
         // Q5: voxels counted per organ id, and the box that holds an organ.

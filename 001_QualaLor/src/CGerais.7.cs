@@ -531,7 +531,7 @@ namespace QualaLor
                     }
 
                     if (v != 0)
-                        h = (int)(t / (float)(v + 0.5));
+                        h = (int)(t / (float)v + 0.5);
                     else
                         h = 0;
                     bmpS.SetPixel(u, s, Color.FromArgb(h, h, h));
