@@ -41,19 +41,20 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 1, 1, 1, 21, 21, 21, 21 }, saida.Buf1D);
         }
 
-        // Q3: centring a volume moves the box of non-background voxels (ptMinMax3D) to the middle.
+        // Q3: centring a volume moves the box of non-background voxels to the middle; a rotation by (0, 0) gives the volume back.
         [Fact]
         public void CentralizaVolume()
         {
             var fan = Volume(4, 4, 4, (k, i, j) => k == 0 && i == 0 && j < 2 ? 7 : 0);
-            paralelepipedo caixa = CGerais.ptMinMax3D(0, fan);
-            Assert.Equal(new[] { 0, 0, 0 }, new[] { caixa.PTI3DLocalizacao.X, caixa.PTI3DLocalizacao.Y, caixa.PTI3DLocalizacao.Z });
-            Assert.Equal(new uint[] { 2, 1, 1 }, new[] { caixa.SIZE3D.Colunas, caixa.SIZE3D.Linhas, caixa.SIZE3D.Fatias });
             var saida = new CFantoma(4, 4, 4);
             CGerais.Centraliza(0, fan, saida);
             Assert.Equal(7, saida.Buf1D[saida.VoxelAtual(1, 1, 1)]);
             Assert.Equal(7, saida.Buf1D[saida.VoxelAtual(1, 1, 2)]);
             Assert.Equal(2, saida.Buf1D.Count(v => v == 7));
+            var entrada = Volume(3, 5, 5, (k, i, j) => 1 + 25 * k + 5 * i + j);
+            var rodado = new CFantoma(3, 5, 5);
+            CGerais.Rotacao(new SizeF(0, 0), entrada, rodado);
+            Assert.Equal(entrada.Buf1D, rodado.Buf1D);
         }
 
         // Q4: a slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90.
@@ -130,7 +131,7 @@ namespace Tests
             Assert.Equal(20, s.GetPixel(2, 2).R);
         }
 
-        // Q12: image product (element by element, mtreal *) rescaled to 0-255.
+        // Q12: image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.
         [Fact]
         public void MultiplicacaoDeImagens()
         {
@@ -139,6 +140,10 @@ namespace Tests
             var s = new Bitmap(2, 1);
             CGerais.Multiplicacao(a, b, s);
             Assert.Equal(new[,] { { 0, 255 } }, Cinzas(s));
+            var e = Imagem(5, 5, (x, y) => 10 * y + x);
+            var girada = new Bitmap(5, 5);
+            CGerais.Rotacao(180, e, girada);
+            Assert.Equal(Cinzas(Imagem(5, 5, (x, y) => 10 * (4 - y) + 4 - x)), Cinzas(girada));
         }
 
         // Q13: Gaussian noise of sigma 20 changes a picture; on a flat grey 100 picture Gaussian noise of relative

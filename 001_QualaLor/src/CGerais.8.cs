@@ -194,8 +194,8 @@ namespace QualaLor {
             for (i2 = -max; i2 < max; i2++) // x e y = sistema existente
                 for (j2 = -max; j2 < max; j2++) {
                     // novo sistema = u e v
-                    j1 = (int)(j2 * sn + i2 * cs) + ptO1.Y;
-                    i1 = (int)(j2 * cs - i2 * sn) + ptO1.X;
+                    j1 = (int)Math.Round(j2 * sn + i2 * cs) + ptO1.Y;
+                    i1 = (int)Math.Round(j2 * cs - i2 * sn) + ptO1.X;
                     // converte matriz para sistema (x, y)
                     i3 = i2 + ptO2.Y;
                     j3 = j2 + ptO2.X;
@@ -227,9 +227,9 @@ namespace QualaLor {
             for (gw = fatMin; gw < fatfanE; gw += Math.Max(nFat - 1, 1)) {
                 for (gl = linMin; gl < linfanE; gl += Math.Max(nLin - 1, 1)) {
                     for (gc = colMin; gc < colfanE; gc += Math.Max(nCol - 1, 1)) {
-                        col = colfanSMeio + (int)((gc - colfanSMeio) * cosTheta + (gl - linfanSMeio) * senTheta + 0.5);
-                        lin = linfanSMeio + (int)(-(gc - colfanSMeio) * senCos + (gl - linfanSMeio) * cosCos + (gw - fatfanSMeio) * senPhi + 0.5);
-                        fat = fatfanSMeio + (int)((gc - colfanSMeio) * senSen - (gl - linfanSMeio) * cosSen + (gw - fatfanSMeio) * cosPhi + 0.5);
+                        col = colfanSMeio + (int)Math.Floor((gc - colfanSMeio) * cosTheta + (gl - linfanSMeio) * senTheta + 0.5);
+                        lin = linfanSMeio + (int)Math.Floor(-(gc - colfanSMeio) * senCos + (gl - linfanSMeio) * cosCos + (gw - fatfanSMeio) * senPhi + 0.5);
+                        fat = fatfanSMeio + (int)Math.Floor((gc - colfanSMeio) * senSen - (gl - linfanSMeio) * cosSen + (gw - fatfanSMeio) * cosPhi + 0.5);
                         if (col < colSMin) colSMin = col;
                         if (col > colSMax) colSMax = col;
                         if (lin < linSMin) linSMin = lin;
