@@ -57,7 +57,8 @@ namespace Tests
             Assert.Equal(entrada.Buf1D, rodado.Buf1D);
         }
 
-        // Q4: a slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90.
+        // Q4: a slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90;
+        // the oblique section x + z = 3 of a 5-voxel cube is 4 columns wide.
         [Fact]
         public void FatiaParaBitmap()
         {
@@ -68,6 +69,9 @@ namespace Tests
             var projecao = new Bitmap(6, 6);
             CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 4"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao);
             Assert.Equal(16, Cinzas(projecao).Cast<int>().Count(v => v == 90));
+            var seccao = new Bitmap(5, 5);
+            var linhas = new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 5 5 5"), new CLinha("n 1 0 1"), new CLinha("p 3 0 0") };
+            Assert.Equal(new Rectangle(0, 0, 4, 5), CGerais.Seccao(linhas, Volume(5, 5, 5, (k, i, j) => 9), seccao));
         }
 
         // Q5: voxels counted per organ id, and the box that holds an organ.

@@ -82,7 +82,7 @@ namespace QualaLor
                     for (x = pt1Final3D.X, w = 0; x < pt2Final3D.X; x++, w++)
                     {
                         // esta conta  é computada por questão de otimização!!!
-                        z = (int)(-k * x - m * y - p + .5);
+                        z = (int)Math.Floor(-k * x - m * y - p + .5);
 
                         if (h < bmpS.Height && w < bmpS.Width)
                         {
@@ -119,7 +119,7 @@ namespace QualaLor
                     for (x = pt1Final3D.X, w = 0; x < pt2Final3D.X; x++, w++)
                     {
                         // esta conta  é computada por questão de otimização!!!
-                        y = (int)(-k * x - p + .5);
+                        y = (int)Math.Floor(-k * x - p + .5);
                         if (h < bmpS.Height && w < bmpS.Width)
                         {
                             // se y estiver nos limites do volume de imagens a ser gerado
@@ -155,7 +155,7 @@ namespace QualaLor
                     for (y = pt1Final3D.Y, w = 0; y < pt2Final3D.Y; y++, w++)
                     {
                         // esta conta  é computada por questão de otimização!!!
-                        x = (int)(-m * y - p + .5);
+                        x = (int)Math.Floor(-m * y - p + .5);
                         if (h < bmpS.Height && w < bmpS.Width)
                         {
                             // se x estiver nos limites do volume de imagens a ser gerado
