@@ -178,7 +178,7 @@ namespace Tests
             Assert.Equal(1600, CGerais.Soma(buf));
         }
 
-        // Q15: the 2D FFT of an image is inverted back to it.
+        // Q15: the 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones.
         [Fact]
         public void FFT2DIdaEVolta()
         {
@@ -188,6 +188,16 @@ namespace Tests
             Assert.Equal(120f, f.Matriz[2, 2].Real, 3); // shifted: the mean term sits at the centre
             mtreal volta = Fourier.IFFT2D(f);
             for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) Assert.Equal(mt.MTR[i, j], volta.MTR[i, j], 3);
+            var m8 = new mtreal(8, 8);
+            for (int i = 0; i < 8; i++) for (int j = 0; j < 8; j++) m8.MTR[i, j] = (i * 7 + j * j * 3) % 11;
+            var v4 = new mtreal3D(4, 4, 4);
+            for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) for (int k = 0; k < 4; k++) v4.MTR3D[i, j, k] = (i * 7 + j * j * 3 + k * 5) % 11;
+            MatrizComplexa3D real3D = new MatrizComplexa3D(4, 4, 4), complexa3D = new MatrizComplexa3D(4, 4, 4);
+            Fourier.FFT3DReal(v4, real3D);
+            Fourier.FFT3D(v4, complexa3D);
+            Func<NumeroComplexo, NumeroComplexo, bool> igual = (x, y) => Math.Abs(x.Real - y.Real) < 0.01 && Math.Abs(x.Imag - y.Imag) < 0.01;
+            Assert.True(Fourier.FFT2DReal(m8).Matriz.Cast<NumeroComplexo>().Zip(Fourier.FFT2D(m8).Matriz.Cast<NumeroComplexo>(), igual).All(b => b));
+            Assert.True(real3D.Mt3D.Cast<NumeroComplexo>().Zip(complexa3D.Mt3D.Cast<NumeroComplexo>(), igual).All(b => b));
         }
 
         // Q16: complex arithmetic, and a 3D complex matrix built from an array.

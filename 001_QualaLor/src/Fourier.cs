@@ -396,8 +396,8 @@ namespace QualaLor
                         - fcos * ((temp.Vetor[j].Imag + temp.Vetor[laux].Imag) / 2.0f)
                         - fsin * ((temp.Vetor[j].Real - temp.Vetor[laux].Real) / 2.0f);
                 }
-                mtout.Matriz[nlin2, i].Real = 0;
-                mtout.Matriz[nlin2, i].Imag = temp.Vetor[0].Real - temp.Vetor[0].Imag;
+                mtout.Matriz[nlin2, i].Real = temp.Vetor[0].Real - temp.Vetor[0].Imag;
+                mtout.Matriz[nlin2, i].Imag = 0;
             }
 
             VetorComplexo auxvetor2 = new VetorComplexo(ncol2 - 1);
@@ -906,8 +906,8 @@ namespace QualaLor
                            fcos * ((tptr.Vetor[j].Imag + tptr.Vetor[nauxi].Imag) / 2.0f) -
                            fsin * ((tptr.Vetor[j].Real - tptr.Vetor[nauxi].Real) / 2.0f);
                     }
-                    tmp.Mt3D[i, ncol2, k].Real = 0;
-                    tmp.Mt3D[i, ncol2, k].Imag = tptr.Vetor[0].Real - tptr.Vetor[0].Imag;
+                    tmp.Mt3D[i, ncol2, k].Real = tptr.Vetor[0].Real - tptr.Vetor[0].Imag;
+                    tmp.Mt3D[i, ncol2, k].Imag = 0;
                 }
 
                 /* fft Real 1D ultima parte, parte imaginaria */
