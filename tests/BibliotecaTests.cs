@@ -178,7 +178,8 @@ namespace Tests
             Assert.Equal(1600, CGerais.Soma(buf));
         }
 
-        // Q15: the 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones.
+        // Q15: the 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones;
+        // the centred spectrum of a cosine along x has the mean at the centre and one peak on each side.
         [Fact]
         public void FFT2DIdaEVolta()
         {
@@ -198,6 +199,10 @@ namespace Tests
             Func<NumeroComplexo, NumeroComplexo, bool> igual = (x, y) => Math.Abs(x.Real - y.Real) < 0.01 && Math.Abs(x.Imag - y.Imag) < 0.01;
             Assert.True(Fourier.FFT2DReal(m8).Matriz.Cast<NumeroComplexo>().Zip(Fourier.FFT2D(m8).Matriz.Cast<NumeroComplexo>(), igual).All(b => b));
             Assert.True(real3D.Mt3D.Cast<NumeroComplexo>().Zip(complexa3D.Mt3D.Cast<NumeroComplexo>(), igual).All(b => b));
+            var espectro = new Bitmap(8, 6);
+            using (var forma = new System.Windows.Forms.Form()) CGerais.EspectroFourierCentro(forma, Imagem(8, 6, (x, y) => (int)(100 + 50 * Math.Cos(Math.PI * x / 4))), espectro);
+            var claros = Cinzas(espectro);
+            Assert.Equal(new[] { 255, 64, 64, 3 }, new[] { claros[3, 4], claros[3, 3], claros[3, 5], claros.Cast<int>().Count(v => v > 0) });
         }
 
         // Q16: complex arithmetic, and a 3D complex matrix built from an array.

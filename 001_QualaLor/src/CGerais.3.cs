@@ -584,7 +584,7 @@ namespace QualaLor
             {
                 forma.Text = string.Format("Obtendo a {0}a linha da imagem do espectro...", (u + 1).ToString());
 
-                for (int v = 0; v < width / 2; v++)
+                for (int v = 0; v <= width / 2; v++)
                 {
                     for (int y = 0; y < height; y++)
                     {
@@ -599,7 +599,7 @@ namespace QualaLor
                     xFourier[u, v] /= tamanho;
                     yFourier[u, v] /= tamanho;
                     inteLog[u, v] = Math.Sqrt(Math.Pow(xFourier[u, v], 2) + Math.Pow(yFourier[u, v], 2));
-                    inteLog[height - 1 - u, width - 1 - v] = inteLog[u, v];
+                    inteLog[(height - u) % height, (width - v) % width] = inteLog[u, v];
                 }
             }
 
