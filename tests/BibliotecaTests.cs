@@ -125,14 +125,17 @@ namespace Tests
             Assert.Equal(new byte[] { 0, 0, 255 }, quantizado.Buf1D);
         }
 
-        // Q11: a 3x3 median filter removes an impulse.
+        // Q11: 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner.
         [Fact]
         public void FiltroMediana()
         {
-            var e = Imagem(5, 5, (x, y) => x == 2 && y == 2 ? 255 : 20);
+            var e = Imagem(5, 5, (x, y) => x == y && x % 2 == 0 ? 255 : 20);
             var s = new Bitmap(5, 5);
             CGerais.Mediana(new Size(3, 3), e, s);
-            Assert.Equal(20, s.GetPixel(2, 2).R);
+            Assert.Equal(new byte[] { 20, 20 }, new[] { s.GetPixel(2, 2).R, s.GetPixel(0, 0).R });
+            var v = new CFantoma(3, 3, 3);
+            CGerais.Mediana(new sizeint3D(3, 3, 3), Volume(3, 3, 3, (k, i, j) => k + i + j == 0 ? 255 : 20), v);
+            Assert.DoesNotContain((byte)255, v.Buf1D);
         }
 
         // Q12: image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.
@@ -168,7 +171,7 @@ namespace Tests
             Assert.InRange(variancia(plana), 100, 160);
         }
 
-        // Q14: the mode is the most frequent grey level, and a byte volume sums past 255.
+        // Q14: the mode is the most frequent grey level, a byte volume sums past 255, and the median of 1..16 is 9.
         [Fact]
         public void ModaESoma()
         {
@@ -176,6 +179,7 @@ namespace Tests
             var buf = new byte[2, 2, 2];
             for (int i = 0; i < 2; i++) for (int j = 0; j < 2; j++) for (int k = 0; k < 2; k++) buf[i, j, k] = 200;
             Assert.Equal(1600, CGerais.Soma(buf));
+            Assert.Equal(9f, CGerais.Medianas(Volume(1, 4, 4, (k, i, j) => 1 + 4 * i + j))[0]);
         }
 
         // Q15: the 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones;

@@ -439,11 +439,11 @@ namespace QualaLor {
 		}
 		public static float Mediana(float[, ] mt) {
 			Ordena(mt);
-			return mt[mt.GetLength(0) / 2, mt.GetLength(1) / 2];
+			return mt[mt.Length / 2 / mt.GetLength(1), mt.Length / 2 % mt.GetLength(1)];
 		}
 		public static float Mediana(float[, , ] buf) {
 			Ordena(buf);
-			return buf[buf.GetLength(0) / 2, buf.GetLength(1) / 2, buf.GetLength(2) / 2];
+			return buf[buf.Length / 2 / (buf.GetLength(1) * buf.GetLength(2)), buf.Length / 2 / buf.GetLength(2) % buf.GetLength(1), buf.Length / 2 % buf.GetLength(2)];
 		}
 		public static void Mediana(System.Drawing.Size sizeViz, System.Drawing.Bitmap bmpE, System.Drawing.Bitmap bmpS) {
 			int i, j, cinz, iIni, iFin, jIni, jFin;
