@@ -6,7 +6,8 @@ namespace Tests
 {
     public class GeometriaTests
     {
-        // Q20: analytic geometry: areas, distances and the line through two points.
+        // Q20: analytic geometry: areas, distances, the line through two points, the crossing of two lines and
+        // the general equation written out.
         [Fact]
         public void GeometriaAnalitica()
         {
@@ -15,6 +16,8 @@ namespace Tests
             Assert.Equal(5f, CGeo.DistanciaPontoPonto(new PointF(0, 0), new PointF(3, 4)), 4);
             Assert.Equal(2f, CGeo.CoeficienteAngular(new PointF(0, 1), new PointF(2, 5)), 4);
             Assert.Equal(1f, CGeo.CoeficienteLinear(new PointF(0, 1), new PointF(2, 5)), 4);
+            Assert.Equal(new PointF(2, 3), CGeo.PontoComumDuasRetas(new ptreal3D(1, 0, -2), new ptreal3D(1, 1, -5)));
+            Assert.Equal("-x + 2y + 5 = 0", CGeo.StrEquacaoGeralReta(new ptreal3D(-1, 2, 5)));
         }
     }
 }

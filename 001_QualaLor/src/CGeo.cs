@@ -299,7 +299,7 @@ namespace QualaLor
             else
             {
                 ptPontoComum.X = -c / a;
-                ptPontoComum.Y = -c2 / b2;
+                ptPontoComum.Y = -(a2 * ptPontoComum.X + c2) / b2;
             }
             return ptPontoComum;
         }
@@ -540,7 +540,7 @@ namespace QualaLor
                 if (System.Math.Abs(ptr3dCoeficientesABC.X) != 1)
                     equacaoGeral = String.Format("{0}x", ptr3dCoeficientesABC.X);
                 else
-                    equacaoGeral = "x";
+                    equacaoGeral = ptr3dCoeficientesABC.X > 0 ? "x" : "-x";
                 if (ptr3dCoeficientesABC.Y > 0)
                     if (ptr3dCoeficientesABC.Y != 1)
                         equacaoGeral = String.Format("{0} + {1}y", equacaoGeral, ptr3dCoeficientesABC.Y);
