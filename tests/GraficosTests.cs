@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -41,27 +42,46 @@ namespace Tests
             finally { Directory.Delete(pasta, true); }
         }
 
-        // Q21: a linear plot of kitGraficos points with its fitted line, drawn by GDI+ onto a bitmap.
+        // Q21: GDI+ plots of kitGraficos points: in the linear plot (with its fitted line) and in the point plot a data
+        // point is drawn at the pixel of the plot's world-to-pixel map; a parallelogram of the area plot is drawn to the y scale.
         [Fact]
         public void GraficoLinearGdi()
         {
-            var pontos = new[] { new PointF(0, 1), new PointF(1, 3), new PointF(2, 5), new PointF(3, 7) };
+            var pontos = new[] { new PointF(0, 1), new PointF(1, 4), new PointF(2, 5), new PointF(3, 7) };
             var kit = new kitGraficos(pontos);
             var bmp = new Bitmap(400, 300);
             kit.gr = Graphics.FromImage(bmp);
             kit.retGraphics = new Rectangle(0, 0, 400, 300);
-            kit.retrMundo = new RectangleF(0, 0, 0, 0);
             kit.sizerdxy = new SizeF(1, 2);
             kit.pti2dNRotulosSecudarios = new Point(1, 1);
             kit.pti2dNCasasDecimais = new Point(0, 0);
-            kit.strTipo = "Linear";
             kit.corFundo = Color.White;
             kit.ptrCoefs = new PointF(CRegressaoLinear.InclinacaoLinear(pontos), CRegressaoLinear.IntercepcaoLinear(pontos));
-            kit.retrMundo = CGraficos.AjustaRetrMundo(kit);
-            CGraficos.DesenhaGraficos(kit);
-            int cores = Enumerable.Range(0, 400 * 300).Select(i => bmp.GetPixel(i % 400, i / 400).ToArgb()).Distinct().Count();
-            Assert.True(cores > 3);
-            Assert.Equal(2f, kit.ptrCoefs.X, 4);
+            int incr = kit.fonteBase.Height;
+            foreach (string tipo in new[] { "Linear", "Pontos" })
+            {
+                kit.strTipo = tipo;
+                kit.retrMundo = new RectangleF(0, 0, 0, 0);
+                var ajuste = new System.Threading.Thread(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)) { IsBackground = true };
+                ajuste.Start();
+                Assert.True(ajuste.Join(5000));
+                CGraficos.DesenhaGraficos(kit);
+                kit.retPlot = new Rectangle(4 * incr, 2 * incr, 400 - 6 * incr, 300 - 5 * incr);
+                kit.sizerConverteMundoParaPixel = new SizeF(kit.retPlot.Width / kit.retrMundo.Width, kit.retPlot.Height / kit.retrMundo.Height);
+                Point p = CGraficos.Converte(kit, pontos[1]);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(p.X, p.Y).ToArgb());
+            }
+            var area = new kitGraficos(new[] { new PointF(1, 3.5f), new PointF(4, 3), new PointF((float)(Math.PI / 3), 0) });
+            var folha = new Bitmap(480, 480);
+            area.gr = Graphics.FromImage(folha);
+            area.retGraphics = new Rectangle(0, 0, 480, 480);
+            area.retrMundo = new RectangleF(0, 0, 8, 4);
+            area.sizerdxy = new SizeF(1, 1);
+            area.pti2dNRotulosSecudarios = new Point(1, 1);
+            area.strTipo = "PARA";
+            CGraficos.DesenhaGraficoAreas(area);
+            double altura = 3 * Math.Sin(Math.PI / 3) * (480 - 5 * incr) / 4;
+            Assert.InRange(Enumerable.Range(0, 480).Count(y => Enumerable.Range(0, 480).Any(x => folha.GetPixel(x, y).ToArgb() == Color.Green.ToArgb())), altura - 2, altura + 2);
         }
 
         // Q30: the enabled states of a form's controls are kept and its text boxes cleared but one.

@@ -19,7 +19,7 @@ namespace QualaLor
             // kit.retrMundo.Height = p*kit.sizerdxy.Height, para p = 1, 2, ...
             bool bTipos4Primeiros = kit.strTipo.Equals("Linear") || kit.strTipo.Equals("MultiLinear") ||
                          kit.strTipo.Equals("SegmentosRetas") || kit.strTipo.Equals("SegmentosRetasCoresDiferentes") ||
-                            kit.strTipo.Equals("PotencialBezier") || kit.strTipo.Equals("Histograma");
+                            kit.strTipo.Equals("PotencialBezier") || kit.strTipo.Equals("Histograma") || kit.strTipo.Equals("Pontos");
             bool bMonologY = kit.retrMundo.Top > 0 && kit.strTipo.Equals("MonologY");
             bool bMonologX = kit.retrMundo.Left > 0 && kit.strTipo.Equals("MonologBezierX");
             bool bDilog = kit.retrMundo.Left > 0 && kit.retrMundo.Top > 0 && kit.strTipo.Equals("Dilog");
@@ -362,7 +362,7 @@ namespace QualaLor
             PointF ptrSistemaGrafico;
             ptrSistemaGrafico = new PointF();
             if (kit.strTipo.Equals("Linear") || kit.strTipo.Equals("MultiLinear") ||
-                kit.strTipo.Equals("PotencialBezier"))
+                kit.strTipo.Equals("PotencialBezier") || kit.strTipo.Equals("Pontos"))
                 ptrSistemaGrafico = new PointF(kit.retPlot.Left +
                     (ptr2d.X - kit.retrMundo.Left) * kit.sizerConverteMundoParaPixel.Width,
                                     kit.retPlot.Bottom - (ptr2d.Y - kit.retrMundo.Top) * kit.sizerConverteMundoParaPixel.Height);
@@ -1896,7 +1896,7 @@ namespace QualaLor
             bool b1 = kit.strTipo.Equals("Linear") || kit.strTipo.Equals("MultiLinear") ||
                             kit.strTipo.Equals("SegmentosRetas") || kit.strTipo.Equals("SegmentosRetasCoresDiferentes") ||
                             kit.strTipo.Equals("PotencialBezier") || kit.strTipo.Equals("Histograma") ||
-                                kit.strTipo.Equals("PapelLinear");
+                                kit.strTipo.Equals("PapelLinear") || kit.strTipo.Equals("Pontos");
             bool bMonologY = kit.retrMundo.Top > 0 && (kit.strTipo.Equals("MonologY") ||
                                                           kit.strTipo.Equals("PapelMonologY"));
             bool bMonologX = kit.retrMundo.Left > 0 &&
@@ -2878,7 +2878,7 @@ namespace QualaLor
              (ptr2dLocalizacao.Y - kit.retrMundo.Top) * kit.sizerConverteMundoParaPixel.Height));
             vtptrGraf[1] = new Point((int)(vtptrGraf[0].X + a * kit.sizerConverteMundoParaPixel.Width),vtptrGraf[0].Y);
             vtptrGraf[2] = new Point((int)(vtptrGraf[1].X + b*Math.Cos(thetaRad)*kit.sizerConverteMundoParaPixel.Width),
-                                                   (int)(vtptrGraf[1].Y + col *kit.sizerConverteMundoParaPixel.Width));
+                                                   (int)(vtptrGraf[1].Y + col *kit.sizerConverteMundoParaPixel.Height));
             vtptrGraf[3] = new Point((int)(vtptrGraf[2].X - a * kit.sizerConverteMundoParaPixel.Width), vtptrGraf[2].Y);
             kit.gr.FillPolygon(pincel, vtptrGraf);
         }
@@ -2975,7 +2975,7 @@ namespace QualaLor
              (ptr2d1.Y - kit.retrMundo.Top) * kit.sizerConverteMundoParaPixel.Height));
             retorno[1] = new Point((int)(retorno[0].X + a * kit.sizerConverteMundoParaPixel.Width), retorno[0].Y);
             retorno[2] = new Point((int)(retorno[1].X + b * Math.Cos(theta) * kit.sizerConverteMundoParaPixel.Width),
-                                                   (int)(retorno[1].Y + col * kit.sizerConverteMundoParaPixel.Width));
+                                                   (int)(retorno[1].Y + col * kit.sizerConverteMundoParaPixel.Height));
             retorno[3] = new Point((int)(retorno[2].X - a * kit.sizerConverteMundoParaPixel.Width), retorno[2].Y);
             return retorno;
         }
