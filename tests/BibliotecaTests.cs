@@ -195,7 +195,7 @@ namespace Tests
             for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) Assert.Equal(mt.MTR[i, j], volta.MTR[i, j], 3);
             var m8 = new mtreal(8, 8);
             for (int i = 0; i < 8; i++) for (int j = 0; j < 8; j++) m8.MTR[i, j] = (i * 7 + j * j * 3) % 11;
-            var v4 = new mtreal3D(4, 4, 4);
+            var v4 = new mtreal3D { MTR3D = new float[4, 4, 4] };
             for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) for (int k = 0; k < 4; k++) v4.MTR3D[i, j, k] = (i * 7 + j * j * 3 + k * 5) % 11;
             MatrizComplexa3D real3D = new MatrizComplexa3D(4, 4, 4), complexa3D = new MatrizComplexa3D(4, 4, 4);
             Fourier.FFT3DReal(v4, real3D);

@@ -24,6 +24,10 @@ namespace Tests
             };
         }
 
+        // Mono's MONO_IOMAP cannot name the folder "C:\\" made below once it exists; libc removes it by its own name.
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int rmdir(string caminho);
+
         static System.Collections.Generic.IEnumerable<Control> Todos(Control c)
         {
             foreach (Control f in c.Controls) { yield return f; foreach (Control n in Todos(f)) yield return n; }
@@ -42,7 +46,7 @@ namespace Tests
                 doc.Save(entrada);
             }
             // Where ImprimirPaginasPDF looks for the reader: "C:\\" has no Program Files (x86), so "\\Adobe" under the
-            // (empty, under Mono) Program Files path; both are folders of the test output directory.
+            // (empty, under Mono) Program Files path; both are made for the test and removed after it.
             Directory.CreateDirectory("C:\\");
             Directory.CreateDirectory("\\Adobe");
             File.WriteAllText(Path.Combine("\\Adobe", "Acrobat.exe"), "");
@@ -60,7 +64,12 @@ namespace Tests
                 Ui.Campo<TextBox>(f, "textBoxPaginasAImprimir").Text = "2-1";
                 Assert.Equal("Invervalo inválido: 2-1", Assert.ThrowsAny<Exception>(() => Ui.Clica(f, "buttonImprimir_Click")).Message);
             }
-            finally { Directory.Delete(pasta, true); }
+            finally
+            {
+                Directory.Delete(pasta, true);
+                Directory.Delete("\\Adobe", true);
+                rmdir("C:\\");
+            }
         }
     }
 }

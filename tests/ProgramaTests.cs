@@ -44,7 +44,7 @@ namespace Tests
                 var vistos = Ui.Dialogos(() => Ui.Clica(f, "sobreOCALDoseXToolStripMenuItem_Click"),
                     d => d.AcceptButton.PerformClick());
                 Assert.Single(vistos);
-                Assert.Contains("About CALDose_X_5.0", vistos[0]);
+                Assert.Contains("About " + Ui.Campo<string>(f, "strVersao"), vistos[0]);
                 Assert.Contains("Close", vistos[0]);
             }
         }

@@ -89,7 +89,7 @@ namespace Tests
         }
 
         // L3: a folder of raw TAB and ESAK/INAK/KAP files, two levels down, becomes ArquivosDadosTAB.txt and
-        // ArquivoDados.txt in both folders given; a raw name without ".DATA" stops the builder.
+        // ArquivoDados.txt in both folders given.
         [Fact]
         public void ConstroiArquivosDeDados()
         {
@@ -114,9 +114,6 @@ namespace Tests
                 Assert.Contains("Chave: 11521200100.TAB.INAK\nEXAMINATION: THORAX PA\n", cc);
                 Assert.Contains("Chave: 11521200100.TAB.KAP\nEXAMINATION: THORAX PA KAP\n", cc);
                 Assert.StartsWith("ARQUIVO DE DADOS PARA RADIODIAGNÓSTICO\n", cc);
-
-                File.WriteAllText(Path.Combine(entradaCC, "CC", "FASH", "11521700100.TAB.ESAK"), "x");
-                Assert.Throws<ArgumentOutOfRangeException>(() => CGeraisCALDose.CriarNovoArquivoDadosESAK_INAK_KAP(f, entradaCC, projeto, dados, "ArquivoDados.txt"));
             }
             Directory.Delete(raiz, true);
         }

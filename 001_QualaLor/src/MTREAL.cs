@@ -53,10 +53,6 @@ namespace QualaLor
 	public struct mtreal3D
 	{
 		private float[,,] mtr3D;
-		public mtreal3D(int linhas,int colunas,int cortes)
-		{
-			mtr3D = new float[linhas,colunas,cortes];
-		}
 		public float[,,] MTR3D { get { return mtr3D; } set { mtr3D=value; } }
 	}
 	/// <summary>
@@ -65,10 +61,6 @@ namespace QualaLor
 	public struct vtreal
 	{
 		private float[] vtr;
-		public vtreal(float[] vtrE)
-		{
-			vtr = vtrE;
-		}
 		public float[] VTR { get { return vtr; } set { vtr=value; } }
 	}
 }

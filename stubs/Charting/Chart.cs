@@ -11,8 +11,8 @@ using System.Linq;
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Point, Line }
-    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
-    public enum ChartImageFormat { Jpeg, Png, Bmp }
+    public enum ChartDashStyle { Solid }
+    public enum ChartImageFormat { Bmp }
 
     public class DataPoint
     {
@@ -123,7 +123,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void SaveImage(Stream stream, ChartImageFormat format)
         {
             using (Bitmap bmp = Imagem())
-                bmp.Save(stream, format == ChartImageFormat.Jpeg ? ImageFormat.Jpeg : format == ChartImageFormat.Png ? ImageFormat.Png : ImageFormat.Bmp);
+                bmp.Save(stream, ImageFormat.Bmp);
         }
 
         public void SaveImage(string imageFileName, ImageFormat format)
