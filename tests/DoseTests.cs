@@ -160,8 +160,8 @@ namespace Tests
         [Theory]
         [InlineData("en-US", "70", "100", "ADRENALS|0.154|5.0", "SOURCE-TO-SKIN: 78.0 cm")]
         [InlineData("en-US", "75", "120", "ADRENALS|0.168|5.65", "SOURCE-TO-SKIN: 98.0 cm")]
-        [InlineData("pt-BR", "75", "120", "Glândulas Adrenais|0,168|5,65", "SOURCE-TO-SKIN: 98,0 cm")]
-        [InlineData("pt-BR", "70", "100", "Glândulas Adrenais|0,154|5,00", "SOURCE-TO-SKIN: 78,0 cm")]
+        [InlineData("pt-BR", "75", "120", "Glândulas Adrenais|0,168|5,65", "Distância Foco-Pele: 98,0 cm")]
+        [InlineData("pt-BR", "70", "100", "Glândulas Adrenais|0,154|5,00", "Distância Foco-Pele: 78,0 cm")]
         public void DosesNosOrgaos(string cultura, string kv, string fdd, string adrenais, string fsd)
         {
             using (var e = new Entrada(cultura))
@@ -172,6 +172,8 @@ namespace Tests
                 var linhas = Entrada.Linhas(f);
                 Assert.Contains(adrenais, linhas);
                 Assert.Contains(fsd, linhas);
+                Assert.Contains(linhas, l => l.StartsWith("TUBE POTENTIAL: " + kv + " kVcp"));
+                Assert.Contains(cultura == "en-US" ? "CHARGE: 10 mAs" : "Carga: 10 mAs", linhas);
                 Assert.Contains(linhas, l => l.StartsWith(cultura == "en-US" ? "RISK OF CANCER MORTALITY|" : "Risco de Mortalidade por Câncer|"));
                 Assert.True(Ui.TemTinta(Ui.Pagina(f)));
                 string txt = Salva(f, "saveFileDialogTXT", () => Ui.Clica(f, "buttonSalvarComo_Click"));
