@@ -96,9 +96,15 @@ namespace Tests
                     e.Texto("textBoxNPontosRendimento", "2");
                     e.Texto("textBoxIdentificacaoAdicional", "Tubo B");
                     e.Clica("buttonDigitar");
-                    var lista = (System.Collections.ArrayList)e.C<DataGrid>("dataGridEntrada").DataSource;
-                    ((QualaLor.CLinha)lista[0]).Coluna1 = "60"; ((QualaLor.CLinha)lista[0]).Coluna2 = "40";
-                    ((QualaLor.CLinha)lista[1]).Coluna1 = "100"; ((QualaLor.CLinha)lista[1]).Coluna2 = "90";
+                    // Typed into the grid cell by cell, Tab moving on as a user would.
+                    var grade = e.C<DataGrid>("dataGridEntrada");
+                    grade.CurrentCell = new DataGridCell(0, 0);
+                    foreach (string valor in new[] { "60", "40", "100", "90" })
+                    {
+                        ((DataGridTextBoxColumn)grade.TableStyles[0].GridColumnStyles[grade.CurrentCell.ColumnNumber]).TextBox.Text = valor;
+                        Ui.Chama(grade, "ProcessDialogKey", Keys.Tab);
+                    }
+                    Assert.Equal("90", ((QualaLor.CLinha)((System.Collections.ArrayList)grade.DataSource)[1]).Coluna2);
                     e.Clica("buttonCalcularINAKESAKBSF");
                     e.Clica("buttonSalvarCurvaRendimento");
                 }

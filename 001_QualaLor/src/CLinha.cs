@@ -41,7 +41,7 @@ namespace QualaLor
 				DataGridTextBoxColumn coluna = new DataGridTextBoxColumn();
 				coluna.MappingName = "Coluna" + (i+1);
 				coluna.HeaderText = titulos[i];
-				coluna.Width = larguras[i] * (dataGrid.ClientSize.Width - dataGrid.RowHeaderWidth) / 100;
+				coluna.Width = larguras[i] * (dataGrid.ClientSize.Width - dataGrid.RowHeaderWidth - 1) / 100;
 				coluna.Alignment = alinhamentos[i];
 				estilo.GridColumnStyles.Add(coluna);
 			}
