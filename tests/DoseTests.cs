@@ -191,6 +191,7 @@ namespace Tests
         [Theory]
         [InlineData("en-US", "INAK", "ESAK/INAK (BACKSCATTER FACTOR)|1.314|0.10")]
         [InlineData("en-US", "KAP", "ORGAN/TISSUE|mGy/Gy*cm**2|%")]
+        [InlineData("en-US", "KAP", "BLADDER WALL|0.002|4.65")]
         [InlineData("pt-BR", "ESAK", "Glândulas Adrenais|0,084|5,65")]
         public void CoeficientesDeConversao(string cultura, string normalizacao, string linha)
         {

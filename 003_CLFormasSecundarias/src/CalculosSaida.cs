@@ -925,9 +925,9 @@ namespace CLFormasSecundarias
 				float fddMinSpectrum = Convert.ToSingle(strFSDMin), fddMaxSpectrum = Convert.ToSingle(strFSDMax), fddSpectrum = Convert.ToSingle(strFSD);
 				for (int i = 0; i < vtptrDadosExameAtualCCCVFDD.Length; i++)
 				{
-					// Equal X in both intermediate points means there is nothing to interpolate,
-					// so the first is used as it is.
-					if (vtptrFDDminTemp[i].X == vtptrFDDmaxTemp[i].X) vtptrDadosExameAtualCCCVFDD[i] = vtptrFDDminTemp[i];
+					// Equal intermediate points mean there is nothing to interpolate, so the first
+					// is used as it is.
+					if (vtptrFDDminTemp[i] == vtptrFDDmaxTemp[i]) vtptrDadosExameAtualCCCVFDD[i] = vtptrFDDminTemp[i];
 					else
 						vtptrDadosExameAtualCCCVFDD[i] = new PointF(CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMinSpectrum, vtptrFDDminTemp[i].X), new PointF(fddMaxSpectrum, vtptrFDDmaxTemp[i].X)), CGerais.InterpolacaoLinear(fddSpectrum, new PointF(fddMinSpectrum, vtptrFDDminTemp[i].Y), new PointF(fddMaxSpectrum, vtptrFDDmaxTemp[i].Y)));					
 				}
