@@ -10,8 +10,9 @@ namespace Tests
 {
     public class GraficosTests
     {
-        // Q22: the Histogramas window reads an image, keeps its normalised histogram and saves its plot (fSalvaImagem).
-        // Its files stay in a folder of their own, deleted after: Mono's file dialog hangs on JPGs in the folder it shows.
+        // Q22: the Histogramas window reads an SGI volume or an image, keeps its normalised histogram and saves its plot
+        // (fSalvaImagem). Its dialogs open in a folder of its own, deleted after, which holds no JPG or PNG until the
+        // last dialog has closed: Mono's file dialog hangs on the thumbnails of such files in the folder it shows.
         [Fact]
         public void HistogramaDeImagemESalvaGrafico()
         {
@@ -22,21 +23,21 @@ namespace Tests
             img.Save(bmp);
             try
             {
-                using (var h = new Histogramas(true, true, null, new OpenFileDialog(), new OpenFileDialog()))
+                string sgi = Path.Combine(pasta, "entrada.sgi");
+                CFantoma.WriteSGI(new CFantoma(1, 2, 4) { Nome = sgi });
+                using (var h = new Histogramas(false, true, null, null, new OpenFileDialog { InitialDirectory = pasta }))
+                {
+                    h.Show();
+                    Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(sgi));
+                    Assert.Equal(new[] { new PointF(0, 1) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
+                }
+                using (var h = new Histogramas(true, true, null, new OpenFileDialog { InitialDirectory = pasta }, null))
                 {
                     h.Show();
                     Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(bmp));
                     Assert.Equal(new[] { new PointF(10, 0.75f), new PointF(200, 0.25f) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
                     Ui.Dialogos(() => Ui.Clica(h, "menuItemSalvarComo_Click"), PdfTests.Arquivo(jpg));
                     using (var salvo = new Bitmap(jpg)) Assert.Equal(Ui.Campo<PictureBox>(h, "pictureBoxGrafico").Size, salvo.Size);
-                }
-                string sgi = Path.Combine(pasta, "entrada.sgi");
-                CFantoma.WriteSGI(new CFantoma(1, 2, 4) { Nome = sgi });
-                using (var h = new Histogramas(false, true, null, null, new OpenFileDialog()))
-                {
-                    h.Show();
-                    Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(sgi));
-                    Assert.Equal(new[] { new PointF(0, 1) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
                 }
             }
             finally { Directory.Delete(pasta, true); }
