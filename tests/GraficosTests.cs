@@ -11,8 +11,8 @@ namespace Tests
     public class GraficosTests
     {
         // Q22: the Histogramas window reads an SGI volume or an image, keeps its normalised histogram and saves its plot
-        // (fSalvaImagem). Its dialogs open in a folder of its own, deleted after, which holds no JPG or PNG until the
-        // last dialog has closed: Mono's file dialog hangs on the thumbnails of such files in the folder it shows.
+        // (fSalvaImagem); its files stay in a folder of their own, deleted after. Its dialogs open in the test output
+        // folder, which lasts and holds no JPG or PNG: Mono's file dialog hangs on the thumbnails of such files.
         [Fact]
         public void HistogramaDeImagemESalvaGrafico()
         {
@@ -25,13 +25,13 @@ namespace Tests
             {
                 string sgi = Path.Combine(pasta, "entrada.sgi");
                 CFantoma.WriteSGI(new CFantoma(1, 2, 4) { Nome = sgi });
-                using (var h = new Histogramas(false, true, null, null, new OpenFileDialog { InitialDirectory = pasta }))
+                using (var h = new Histogramas(false, true, null, null, new OpenFileDialog { InitialDirectory = Directory.GetCurrentDirectory() }))
                 {
                     h.Show();
                     Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(sgi));
                     Assert.Equal(new[] { new PointF(0, 1) }, Ui.Campo<vtptreal2D>(h, "vtptrNovo").VTPTR2D);
                 }
-                using (var h = new Histogramas(true, true, null, new OpenFileDialog { InitialDirectory = pasta }, null))
+                using (var h = new Histogramas(true, true, null, new OpenFileDialog { InitialDirectory = Directory.GetCurrentDirectory() }, null))
                 {
                     h.Show();
                     Ui.Dialogos(() => Ui.Clica(h, "menuItemAbrir_Click"), PdfTests.Arquivo(bmp));
