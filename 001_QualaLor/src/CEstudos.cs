@@ -438,9 +438,10 @@ namespace QualaLor
 				for( ontemp2=0; ontemp2<ontemp; ontemp2++ )
 				{
 					Rectangle rectT = CGerais.ptMinMaxID( bmpFonte, ivRef[ontemp2] );
+					Point ptcoord = y_axis[Array.IndexOf( id72ml10, ivRef[ontemp2] )];
 					stSalvar = string.Format( "{0,4}{1,10}{2,4}", ivValor[ontemp2].ToString(), dfTotalPont[ontemp2].ToString(), ( rectT.X + 1 ).ToString() );
-					stTemp = string.Format( "{0,4}{1,4}{2,4}", y_axis[Array.IndexOf(id72ml10, ivRef[ontemp2])].X.ToString(), ( rectT.Y + 1 ).ToString(), ( rectT.Width + 1 ).ToString() );
-					stCoords = string.Format( "{0,4}{1,4}", y_axis[Array.IndexOf(id72ml10, ivRef[ontemp2])].Y.ToString(), ( rectT.Height + 1 ).ToString() );
+					stTemp = string.Format( "{0,4}{1,4}{2,4}", ptcoord.X.ToString(), ( rectT.Y + 1 ).ToString(), ( rectT.Width + 1 ).ToString() );
+					stCoords = string.Format( "{0,4}{1,4}", ptcoord.Y.ToString(), ( rectT.Height + 1 ).ToString() );
 					stSalvar = stSalvar + stTemp + stCoords;
 					int intRedutor = 0;
 

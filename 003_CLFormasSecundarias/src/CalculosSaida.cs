@@ -640,7 +640,9 @@ namespace CLFormasSecundarias
 					vtptrDadosExameAtualCCCVFDD[i] = new PointF(Convert.ToSingle(strsTemp[strsTemp.Length - 2].Replace('.', separador)), Convert.ToSingle(strsTemp[strsTemp.Length - 1].Replace('.', separador)));
 				}
 				// Rows whose X is 0 are left out of the table, as in the interpolation path.
-				for (int i = vtptrDadosExameAtualCCCVFDD.Length - 1, iInicio = strsListaCCSInglesSaida.Count - vtptrDadosExameAtualCCCVFDD.Length - 3; i >= 0; i--) if (vtptrDadosExameAtualCCCVFDD[i].X == 0) strsListaCCSInglesSaida.RemoveAt(iInicio + i);
+				int iPrimeiraLinhaOrgao = strsListaCCSInglesSaida.Count - vtptrDadosExameAtualCCCVFDD.Length - 3;
+				for (int i = vtptrDadosExameAtualCCCVFDD.Length - 1; i >= 0; i--)
+					if (vtptrDadosExameAtualCCCVFDD[i].X == 0) strsListaCCSInglesSaida.RemoveAt(iPrimeiraLinhaOrgao + i);
 			}
 			else
 			{
