@@ -77,6 +77,7 @@ namespace QualaLor
         {
             Bitmap tapete = TapeteSierpinski(nPassos);
             CFantoma esponja = new CFantoma(tapete, (uint)Math.Pow(3, nPassos));
+            tapete.Dispose();
             CFantoma tapX = new CFantoma(esponja, true);
             CFantoma tapY = new CFantoma(tapX, false);
             CFantoma esponjaMenger = new CFantoma(esponja);
