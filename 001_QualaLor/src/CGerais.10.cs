@@ -21,7 +21,7 @@ namespace QualaLor {
           } else throw new DivideByZeroException("nctMin = nctMax, i.e., divisão por zero!!!");
         } else {
           //2D
-          Bitmap bmpFatiaE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
+          using (Bitmap bmpFatiaE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas)) {
           int nctE;
           for(uint fatia=0; fatia < fanS.Fatias; fatia++) {
             Converte((int)fatia, fanE, bmpFatiaE);
@@ -37,6 +37,7 @@ namespace QualaLor {
               }
             } else throw new ArgumentException(String.Format("nctMin = nctMax na fatia {0}", fatia + 1));
           }
+          }
         }
       } catch(Exception e) {
         MessageBox.Show(e.Message);
@@ -47,7 +48,7 @@ namespace QualaLor {
     public static void TransLinear(Form forma, uint fatiaAtual, CFantoma fanE, CFantoma fanS) {
       forma.Text = String.Format("Obtendo a {0}a imagem expandida linearmente...", (fatiaAtual + 1).ToString());
       try {
-        Bitmap bfE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
+        using (Bitmap bfE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas)) {
         Converte((int)fatiaAtual, fanE, bfE);
 
         Point ptMin_Max = ptMinMax(bfE); 
@@ -62,6 +63,7 @@ namespace QualaLor {
             }
           }
         } else throw new ArgumentException(String.Format("nctMin = nctMax na fatia {0}", (fatiaAtual + 1).ToString()));
+        }
       } catch(Exception e) {
         MessageBox.Show(e.Message);
       }
@@ -127,7 +129,7 @@ namespace QualaLor {
       PointF ptr2 = new PointF(retr.Width, retr.Height);
 
       try {
-        Bitmap bmpE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
+        using (Bitmap bmpE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas)) {
         Converte((int)fatiaAtual, fanE, bmpE);
         float x, y;
         uint idS;
@@ -146,6 +148,7 @@ namespace QualaLor {
             idS = fanS.VoxelAtual((int)fatiaAtual, i, j);
             fanS.Buf1D[idS] = Convert.ToByte(y);
           }
+        }
         }
       } catch(Exception e) {
         MessageBox.Show(e.Message);
@@ -180,7 +183,7 @@ namespace QualaLor {
 
     /*TRANSLOG10 2D*/
     public static void TransLog10(float c, uint fatiaAtual, CFantoma fanE, CFantoma fanS) {
-      Bitmap bfE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
+      using (Bitmap bfE = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas)) {
       Converte((int)fatiaAtual, fanE, bfE);
 
       int id, nctE;
@@ -190,6 +193,7 @@ namespace QualaLor {
           id = (int)fanS.VoxelAtual((int)fatiaAtual, i, j);
           fanS.Buf1D[id] = Convert.ToByte(c * Math.Log10(1 + nctE));
         }
+      }
       }
     }
 
