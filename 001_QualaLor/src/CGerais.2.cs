@@ -400,8 +400,9 @@ namespace QualaLor
             try // faz a leitura de um arquivo texto com minimo de "\t" (Tab) no espaço intervalar entre os pixels
 
             {
-                FileStream flsTexto = new FileStream(nomeArquivoTexto, FileMode.Open, FileAccess.Read);
-                StreamReader srdTexto = new StreamReader(flsTexto);
+                using (FileStream flsTexto = new FileStream(nomeArquivoTexto, FileMode.Open, FileAccess.Read))
+                using (StreamReader srdTexto = new StreamReader(flsTexto))
+                {
                 string linha, nString;
                 int pFinal, tamanho, N, aux;
                 for (int l = 0; l < bmpS.Height; l++)
@@ -430,6 +431,7 @@ namespace QualaLor
                 }// fim do for(int l=0;l<bmpS.Height;l++)
                 flsTexto.Close();
                 srdTexto.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -704,7 +706,7 @@ namespace QualaLor
                 {
                     tabela.AddCell(linha.STRS[c]);
                     tabela.DefaultCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
+                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
                 }// fim do for(int c=0;c<tabela.NumberOfColumns;c++)
             }// fim do for(int l=0;l<listaE.Capacity;l++)
             return tabela;
@@ -723,7 +725,7 @@ namespace QualaLor
                 {
                     tabela.AddCell(new Phrase(linha.STRS[c], fonte));
                     tabela.DefaultCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
+                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
                 }// fim do for(int c=0;c<tabela.NumberOfColumns;c++)
             }// fim do for(int l=0;l<listaE.Capacity;l++)
             return tabela;
@@ -743,7 +745,7 @@ namespace QualaLor
                 {
                     tabela.AddCell(new Phrase(linha.STRS[c], fonte));
                     tabela.DefaultCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
+                    tabela.DefaultCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
                 }// fim do for(int c=0;c<tabela.NumberOfColumns;c++)
             }// fim do for(int l=0;l<listaE.Capacity;l++)
             return tabela;
@@ -758,7 +760,7 @@ namespace QualaLor
 
             PdfPCell auxiliar = new PdfPCell(new Phrase(strTitulo, fonte));
             auxiliar.HorizontalAlignment = Element.ALIGN_CENTER;
-            auxiliar.VerticalAlignment = Element.ALIGN_CENTER;
+            auxiliar.VerticalAlignment = Element.ALIGN_MIDDLE;
             auxiliar.Border = iTextSharp.text.Rectangle.NO_BORDER;
             tabelaInicial.AddCell(auxiliar);
 
@@ -783,7 +785,7 @@ namespace QualaLor
 
             PdfPCell auxiliar = new PdfPCell(new Phrase(strTitulo, fonte));
             auxiliar.HorizontalAlignment = Element.ALIGN_CENTER;
-            auxiliar.VerticalAlignment = Element.ALIGN_CENTER;
+            auxiliar.VerticalAlignment = Element.ALIGN_MIDDLE;
             auxiliar.Border = iTextSharp.text.Rectangle.NO_BORDER;
             tabelaInicial.AddCell(auxiliar);
 
@@ -808,7 +810,7 @@ namespace QualaLor
 
             PdfPCell auxiliar = new PdfPCell(new Phrase(strTitulo, fonte));
             auxiliar.HorizontalAlignment = Element.ALIGN_CENTER;
-            auxiliar.VerticalAlignment = Element.ALIGN_CENTER;
+            auxiliar.VerticalAlignment = Element.ALIGN_MIDDLE;
             auxiliar.Border = iTextSharp.text.Rectangle.NO_BORDER;
             tabelaMedio1.AddCell(auxiliar);
 
@@ -834,7 +836,7 @@ namespace QualaLor
 
             PdfPCell auxiliar = new PdfPCell(new Phrase(strTitulo, fonte));
             auxiliar.HorizontalAlignment = Element.ALIGN_CENTER;
-            auxiliar.VerticalAlignment = Element.ALIGN_CENTER;
+            auxiliar.VerticalAlignment = Element.ALIGN_MIDDLE;
             auxiliar.Border = iTextSharp.text.Rectangle.NO_BORDER;
             tabelaInicial.AddCell(auxiliar);
 
@@ -849,7 +851,7 @@ namespace QualaLor
 
             auxiliar = new PdfPCell(new Phrase(strUltimaLinha, fonte));
             auxiliar.HorizontalAlignment = Element.ALIGN_RIGHT;
-            auxiliar.VerticalAlignment = Element.ALIGN_CENTER;
+            auxiliar.VerticalAlignment = Element.ALIGN_MIDDLE;
             auxiliar.Border = iTextSharp.text.Rectangle.NO_BORDER;
             tabelaMedio1.AddCell(auxiliar);
 

@@ -24,7 +24,7 @@ namespace QualaLor
             tabela.DefaultCell.Border = Rectangle.NO_BORDER;
             PdfPCell celula = new PdfPCell(new Phrase(strTitulo, fonte));
             celula.HorizontalAlignment = Element.ALIGN_CENTER;
-            celula.VerticalAlignment = Element.ALIGN_CENTER;
+            celula.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula.Border = Rectangle.NO_BORDER;
             tabela.AddCell(celula);
             PdfPTable tabelaR2d = new PdfPTable(1);
@@ -33,7 +33,7 @@ namespace QualaLor
             tabelaR2d.DefaultCell.Border = Rectangle.NO_BORDER;
             celula = new PdfPCell(new Phrase(strUltimaLinha, fonte));
             celula.HorizontalAlignment = Element.ALIGN_RIGHT;
-            celula.VerticalAlignment = Element.ALIGN_CENTER;
+            celula.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula.Border = Rectangle.NO_BORDER;
             tabelaR2d.AddCell(celula);
             PdfPTable tabelaRetorno = new PdfPTable(1);
@@ -54,7 +54,7 @@ namespace QualaLor
             tabela.DefaultCell.Border = Rectangle.NO_BORDER;
             PdfPCell celula = new PdfPCell(new Phrase(strTitulo, fonte));
             celula.HorizontalAlignment = Element.ALIGN_CENTER;
-            celula.VerticalAlignment = Element.ALIGN_CENTER;
+            celula.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula.Border = Rectangle.NO_BORDER;
             tabela.AddCell(celula);
             PdfPTable tabelaRetorno = new PdfPTable(1);
@@ -81,11 +81,11 @@ namespace QualaLor
         public static PdfPTable CriaTabela(PdfPTable tabelaEsquerda, PdfPTable tabelaDireita, int[] vtiPercentuaisEsquerdaDireita, string[] strsTitulosEsquerdaDireita, Font fonte)
         {
             PdfPCell celula1 = new PdfPCell(new Phrase(strsTitulosEsquerdaDireita[0], fonte));
-            celula1.VerticalAlignment = Element.ALIGN_CENTER;
+            celula1.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula1.HorizontalAlignment = Element.ALIGN_CENTER;
             celula1.Border = Rectangle.NO_BORDER;
             PdfPCell celula2 = new PdfPCell(new Phrase(strsTitulosEsquerdaDireita[1], fonte));
-            celula2.VerticalAlignment = Element.ALIGN_CENTER;
+            celula2.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula2.HorizontalAlignment = Element.ALIGN_CENTER;
             celula2.Border = Rectangle.NO_BORDER;
             PdfPTable tabela = new PdfPTable(2);
@@ -103,11 +103,11 @@ namespace QualaLor
         public static PdfPTable CriaTabela(PdfPTable tabelaEsquerda, PdfPTable tabelaDireita, int[] vtiPercentuaisEsquerdaDireita, Phrase[] frasesTitulosEsquerdaDireita)
         {
             PdfPCell celula1 = new PdfPCell(frasesTitulosEsquerdaDireita[0]);
-            celula1.VerticalAlignment = Element.ALIGN_CENTER;
+            celula1.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula1.HorizontalAlignment = Element.ALIGN_CENTER;
             celula1.Border = Rectangle.NO_BORDER;
             PdfPCell celula2 = new PdfPCell(frasesTitulosEsquerdaDireita[1]);
-            celula2.VerticalAlignment = Element.ALIGN_CENTER;
+            celula2.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula2.HorizontalAlignment = Element.ALIGN_CENTER;
             celula2.Border = Rectangle.NO_BORDER;
             PdfPTable tabela = new PdfPTable(2);
@@ -125,15 +125,15 @@ namespace QualaLor
         public static PdfPTable CriaTabela(PdfPTable tabelaEsquerda, PdfPTable tabelaCentro, PdfPTable tabelaDireita, int[] vtiPercentuaisEsquerdaCentroDireita, string[] strsTitulosEsquerdaCentroDireita, Font fonte)
         {
             PdfPCell celula1 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[0], fonte));
-            celula1.VerticalAlignment = Element.ALIGN_CENTER;
+            celula1.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula1.HorizontalAlignment = Element.ALIGN_CENTER;
             celula1.Border = Rectangle.NO_BORDER;
             PdfPCell celula2 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[1], fonte));
-            celula2.VerticalAlignment = Element.ALIGN_CENTER;
+            celula2.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula2.HorizontalAlignment = Element.ALIGN_CENTER;
             celula2.Border = Rectangle.NO_BORDER;
             PdfPCell celula3 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[2], fonte));
-            celula3.VerticalAlignment = Element.ALIGN_CENTER;
+            celula3.VerticalAlignment = Element.ALIGN_MIDDLE;
             celula3.HorizontalAlignment = Element.ALIGN_CENTER;
             celula3.Border = Rectangle.NO_BORDER;
             PdfPTable tabela = new PdfPTable(3);
@@ -153,25 +153,25 @@ namespace QualaLor
         public static PdfPTable CriaTabela(PdfPTable tabelaEsquerda, PdfPTable tabelaCentro, PdfPTable tabelaDireita, int[] vtiPercentuaisEsquerdaCentroDireita, string[] strsTitulosEsquerdaCentroDireita, string[] strsUltimasLinhasEsquerdaCentroDireita, Font fonte)
         {
             PdfPCell celulaTitulo1 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[0], fonte));
-            celulaTitulo1.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaTitulo1.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaTitulo1.HorizontalAlignment = Element.ALIGN_CENTER;
             celulaTitulo1.Border = Rectangle.NO_BORDER;
             PdfPCell celulaTitulo2 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[1], fonte));
-            celulaTitulo2.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaTitulo2.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaTitulo2.HorizontalAlignment = Element.ALIGN_CENTER;
             celulaTitulo2.Border = Rectangle.NO_BORDER;
             PdfPCell celulaTitulo3 = new PdfPCell(new Phrase(strsTitulosEsquerdaCentroDireita[2], fonte));
-            celulaTitulo3.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaTitulo3.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaTitulo3.HorizontalAlignment = Element.ALIGN_CENTER;
             celulaTitulo3.Border = Rectangle.NO_BORDER;
             PdfPCell celulaUltimaLinha1 = new PdfPCell(new Phrase(strsUltimasLinhasEsquerdaCentroDireita[0], fonte));
-            celulaUltimaLinha1.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaUltimaLinha1.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaUltimaLinha1.HorizontalAlignment = Element.ALIGN_RIGHT;
             PdfPCell celulaUltimaLinha2 = new PdfPCell(new Phrase(strsUltimasLinhasEsquerdaCentroDireita[1], fonte));
-            celulaUltimaLinha2.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaUltimaLinha2.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaUltimaLinha2.HorizontalAlignment = Element.ALIGN_RIGHT;
             PdfPCell celulaUltimaLinha3 = new PdfPCell(new Phrase(strsUltimasLinhasEsquerdaCentroDireita[2], fonte));
-            celulaUltimaLinha3.VerticalAlignment = Element.ALIGN_CENTER;
+            celulaUltimaLinha3.VerticalAlignment = Element.ALIGN_MIDDLE;
             celulaUltimaLinha3.HorizontalAlignment = Element.ALIGN_RIGHT;
             PdfPTable tabelaRetorno = new PdfPTable(3);
             tabelaRetorno.HorizontalAlignment = Element.ALIGN_LEFT;
