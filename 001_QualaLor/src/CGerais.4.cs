@@ -100,6 +100,7 @@ namespace QualaLor
             int med, min, max, entrada, saida;
             float c, d, e;
             Size sizeMask;
+            Bitmap bmpOrig = (Bitmap)bmp.Clone();
             for (int y = 0; y < bmp.Height; y++)
             {//linhas
                 for (int x = 0; x < bmp.Width; x++)
@@ -130,12 +131,12 @@ namespace QualaLor
 
                         for (int a = yI; a <= yF; a++)
                             for (int b = xI; b <= xF; b++)
-                                Matriz[a - yI, b - xI] = Converte(bmp.GetPixel(b, a));
+                                Matriz[a - yI, b - xI] = Converte(bmpOrig.GetPixel(b, a));
 
                         min = (int)Minimo(Matriz);
                         max = (int)Maximo(Matriz);
                         med = (int)Mediana(Matriz);
-                        entrada = Converte(bmp.GetPixel(x, y));
+                        entrada = Converte(bmpOrig.GetPixel(x, y));
                         c = med - min;
                         d = med - max;
                         if (c > 0 && d < 0)
@@ -168,6 +169,7 @@ namespace QualaLor
                     bmp.SetPixel(x, y, Color.FromArgb(saida, saida, saida));
                 }//Fim das colunas
             }//Fim das linhas
+            bmpOrig.Dispose();
         }//Fim da função Filtro Adaptavel
 
         //Operação vizinhança de um voxel 3D.
@@ -186,6 +188,7 @@ namespace QualaLor
             uint colunas = fan.Colunas;
 
             int pixels, pixel3D;
+            byte[] bufOrig = (byte[])fan.Buf1D.Clone();
 
             for (uint z = 0; z < fatias; z++)
                 for (uint y = 0; y < linhas; y++)
@@ -228,14 +231,14 @@ namespace QualaLor
                                     for (int j = xI; j <= xF; j++)
                                     {
                                         pixels = (int)fan.VoxelAtual(k, i, j);
-                                        Matriz[i - yI, j - xI, k - indice] = fan.Buf1D[pixels];
+                                        Matriz[i - yI, j - xI, k - indice] = bufOrig[pixels];
                                     }
 
                             min = (int)Minimo(Matriz);
                             max = (int)Maximo(Matriz);
                             med = (int)Mediana(Matriz);
                             pixel3D = (int)fan.VoxelAtual(z, y, x);
-                            entrada = fan.Buf1D[pixel3D];
+                            entrada = bufOrig[pixel3D];
                             c = med - min;
                             d = med - max;
                             if (c > 0 && d < 0)
@@ -410,7 +413,10 @@ namespace QualaLor
             for (int y = 0; y < alt; y++)
                 for (int x = 0; x < larg; x++)
                 {
-                    nct = (int)(255 * (imgInv[y, x] - pt.X) / (pt.Y - pt.X));
+                    if (pt.Y != pt.X)
+                        nct = (int)(255 * (imgInv[y, x] - pt.X) / (pt.Y - pt.X));
+                    else
+                        nct = Converte(bmpE.GetPixel(x, y));
                     bmpS.SetPixel(x, y, Color.FromArgb(nct, nct, nct));
                 }
 
