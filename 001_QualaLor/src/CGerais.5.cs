@@ -200,6 +200,8 @@ namespace QualaLor {
 			ManagementObjectSearcher pesquisa = new ManagementObjectSearcher("Select * From Win32_Printer Where Default = TRUE");
 			ManagementObjectCollection impressoras = pesquisa.Get();
 			if (impressoras.Count == 0) {
+				impressoras.Dispose();
+				pesquisa.Dispose();
 				MessageBox.Show("Não há impressão padrão instalada!!!");
 				return;
 			}
@@ -207,6 +209,8 @@ namespace QualaLor {
 			enumerador.MoveNext();
 			ManagementObject impressora = (ManagementObject)enumerador.Current;
 			string nomeImpressora = impressora.Properties["Name"].Value.ToString();
+			impressoras.Dispose();
+			pesquisa.Dispose();
 			System.Diagnostics.Process processo = new System.Diagnostics.Process();
 			processo.StartInfo.FileName = strNomeArquivoPDF;
 			processo.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
@@ -342,6 +346,8 @@ namespace QualaLor {
 			int f1, f2, c1, c2;
 			int voxelAt;
 			float[,] mtAux, vm;
+			float[,,] mtS = new float[fanS.Fatias, fanS.Linhas, fanS.Colunas];
+			float vMin = float.MaxValue, vMax = float.MinValue;
 			int fatia = 0;
 			for (; fatia < fanS.Fatias; fatia++) {
 				for (i = 0; i < fanS.Linhas; i++) {
@@ -382,8 +388,18 @@ namespace QualaLor {
 								vm[p - p1, q - l1] = fanE.Buf1D[voxelAt];
 							}
 						}
+						mtS[fatia, i, j] = Convolucao(mtAux, vm);
+						vMin = Math.Min(vMin, mtS[fatia, i, j]);
+						vMax = Math.Max(vMax, mtS[fatia, i, j]);
+					}
+				}
+			}
+			for (fatia = 0; fatia < fanS.Fatias; fatia++) {
+				for (i = 0; i < fanS.Linhas; i++) {
+					for (j = 0; j < fanS.Colunas; j++) {
 						voxelAt = (int)fanS.VoxelAtual(fatia, i, j);
-						fanS.Buf1D[voxelAt] = (byte)Convolucao(mtAux, vm);
+						if (vMax - vMin <= 255) fanS.Buf1D[voxelAt] = (byte)(mtS[fatia, i, j] - vMin);
+						else fanS.Buf1D[voxelAt] = (byte)((mtS[fatia, i, j] - vMin) * 255 / (vMax - vMin));
 					}
 				}
 			}
@@ -391,6 +407,7 @@ namespace QualaLor {
 
 		public static void Laplaciano(bool bDimensao, uint fatiaAtual, float[,] mtE, CFantoma fanE, CFantoma fanS) {
 			int p, q, p1, p2, l1, l2;
+			float[,] mtS = new float[fanS.Linhas, fanS.Colunas];
 			int f1, f2, c1, c2;
 			float[,] mtAux, vm;
 			for (uint i = 0u; i < fanS.Linhas; i++) {
@@ -431,8 +448,15 @@ namespace QualaLor {
 							vm[p - p1, q - l1] = fanE.Buf1D[voxel];
 						}
 					}
+					mtS[i, j] = Convolucao(mtAux, vm);
+				}
+			}
+			PointF pt = ptMinMax(mtS);
+			for (uint i = 0u; i < fanS.Linhas; i++) {
+				for (uint j = 0u; j < fanS.Colunas; j++) {
 					p = (int)fanS.VoxelAtual(fatiaAtual, i, j);
-					fanS.Buf1D[p] = (byte)Convolucao(mtAux, vm);
+					if (pt.Y - pt.X <= 255) fanS.Buf1D[p] = (byte)(mtS[i, j] - pt.X);
+					else fanS.Buf1D[p] = (byte)((mtS[i, j] - pt.X) * 255 / (pt.Y - pt.X));
 				}
 			}
 		}
