@@ -89,9 +89,10 @@ namespace QualaLor
                             // se z estiver nos limites do volume de imagens a ser gerado
                             if (z >= pt1Final3D.Z && z < pt2Final3D.Z)
                             {
+                                int xDir = (rSeccaoBMP.Width > 0) ? rSeccaoBMP.Right : w + 1;
                                 rSeccaoBMP.X = (int)Math.Min(rSeccaoBMP.X, w);
                                 rSeccaoBMP.Y = (int)Math.Min(rSeccaoBMP.Y, h);
-                                rSeccaoBMP.Width = (int)Math.Max(rSeccaoBMP.Width,  (w + 1) - rSeccaoBMP.X);
+                                rSeccaoBMP.Width = (int)Math.Max(xDir, w + 1) - rSeccaoBMP.X;
                                 rSeccaoBMP.Height = (int)Math.Max(rSeccaoBMP.Height, (h + 1) - rSeccaoBMP.Y);
 
                                 byte ist = (byte)fanE.Buf1D[fanE.VoxelAtual(z, y, x)];
@@ -261,7 +262,7 @@ namespace QualaLor
             {
                 for (j = 0; j < bmpS.Width; j++)
                 {
-                    int num = (int)(255 * (mt.MTR[i, j] - pt.X) / (pt.Y - pt.X));
+                    int num = (pt.Y != pt.X) ? (int)(255 * (mt.MTR[i, j] - pt.X) / (pt.Y - pt.X)) : 0;
                     bmpS.SetPixel(j, i, Color.FromArgb(num, num, num));
                 }
             }
@@ -416,7 +417,7 @@ namespace QualaLor
             {
                 bool flagMedia = (strMediaMedianaModa.Equals("media") || strMediaMedianaModa.Equals("Media") ||
                     strMediaMedianaModa.Equals("MEDIA") || strMediaMedianaModa.Equals("média") || strMediaMedianaModa.Equals("Média") ||
-                    strMediaMedianaModa.Equals("MéDIA")) ? true : false;
+                    strMediaMedianaModa.Equals("MÉDIA")) ? true : false;
 
                 bool flagMediana = (strMediaMedianaModa.Equals("mediana") || strMediaMedianaModa.Equals("Mediana") ||
                     strMediaMedianaModa.Equals("MEDIANA")) ? true : false;
@@ -482,7 +483,7 @@ namespace QualaLor
 
                     bool flagMedia = (strMediaMedianaModa.Equals("media") || strMediaMedianaModa.Equals("Media") ||
                         strMediaMedianaModa.Equals("MEDIA") || strMediaMedianaModa.Equals("média") || strMediaMedianaModa.Equals("Média") ||
-                        strMediaMedianaModa.Equals("MéDIA")) ? true : false;
+                        strMediaMedianaModa.Equals("MÉDIA")) ? true : false;
 
                     bool flagMediana = (strMediaMedianaModa.Equals("mediana") || strMediaMedianaModa.Equals("Mediana") ||
                         strMediaMedianaModa.Equals("MEDIANA")) ? true : false;
@@ -696,7 +697,7 @@ namespace QualaLor
                 }
             }
 
-            string strSemVariosEspacos = listStr[0];
+            string strSemVariosEspacos = (listStr.Count > 0) ? listStr[0] : "";
 
             for (int k = 1; k < listStr.Count; k++)
             {
@@ -777,8 +778,10 @@ namespace QualaLor
                 }
 
                 Bitmap bmpRuido = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
-                Subtracao(bmpImagemRuidosa, bmpImagemMedia, bmpRuido);
-                Adicao((uint)k, bmpRuido, fanRuido);
+                if (Subtracao(bmpImagemRuidosa, bmpImagemMedia, bmpRuido))
+                    Adicao((uint)k, bmpRuido, fanRuido);
+                bmpImagemRuidosa.Dispose();
+                bmpRuido.Dispose();
             }
         }
 
@@ -811,8 +814,11 @@ namespace QualaLor
                 }
 
                 Bitmap bmpRuido = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
-                Subtracao(bmpImagemRuidosa, bmpImagemRuidosa2, bmpRuido);
-                Adicao((uint)k, bmpRuido, fanSemRuido);
+                if (Subtracao(bmpImagemRuidosa, bmpImagemRuidosa2, bmpRuido))
+                    Adicao((uint)k, bmpRuido, fanSemRuido);
+                bmpImagemRuidosa.Dispose();
+                bmpImagemRuidosa2.Dispose();
+                bmpRuido.Dispose();
             }
         }
  
@@ -829,9 +835,10 @@ namespace QualaLor
                 Converte((int)fatiaAtual, fanE, bmpAtualE);
 
                 Bitmap bmpRuido = new Bitmap((int)fanE.Colunas, (int)fanE.Linhas);
-                Subtracao(bmpAtualE, bmpE, bmpRuido);
-
-                Adicao((uint)fatiaAtual, bmpRuido, fanS);
+                if (Subtracao(bmpAtualE, bmpE, bmpRuido))
+                    Adicao((uint)fatiaAtual, bmpRuido, fanS);
+                bmpAtualE.Dispose();
+                bmpRuido.Dispose();
             }
             catch (Exception e)
             { MessageBox.Show(e.Message); }
@@ -853,9 +860,11 @@ namespace QualaLor
                 Converte((int)fatiaAtual, fanE2, bmpAtualE2);
 
                 Bitmap bmpRuido = new Bitmap((int)fanS.Colunas, (int)fanS.Linhas);
-                Subtracao(bmpAtualE, bmpAtualE2, bmpRuido);
-
-                Adicao((uint)fatiaAtual, bmpRuido, fanS);
+                if (Subtracao(bmpAtualE, bmpAtualE2, bmpRuido))
+                    Adicao((uint)fatiaAtual, bmpRuido, fanS);
+                bmpAtualE.Dispose();
+                bmpAtualE2.Dispose();
+                bmpRuido.Dispose();
             }
             catch (Exception e)
             { MessageBox.Show(e.Message); }
@@ -1025,7 +1034,7 @@ namespace QualaLor
                 for (int j = 0; j < bmpS.Width; j++)
                 {
                     cinza= Converte(bmpE.GetPixel(j, i));
-                    cinza = (255 * (cinza - ret.X) / (ret.Y - ret.X));
+                    cinza = (ret.Y != ret.X) ? (255 * (cinza - ret.X) / (ret.Y - ret.X)) : 0;
                     bmpS.SetPixel(j, i, Color.FromArgb(cinza, cinza, cinza));
                 }
             }
