@@ -243,8 +243,8 @@ namespace QualaLor
         {
             if (fatiaAtual < fanS.Fatias)
             {
-                Bitmap bmpE = new Bitmap(imagemE, imagemE.Size);
-                Adicao(fatiaAtual, bmpE, fanS);
+                using (Bitmap bmpE = new Bitmap(imagemE, imagemE.Size))
+                    Adicao(fatiaAtual, bmpE, fanS);
                 return true;
             }
             else
@@ -443,7 +443,7 @@ namespace QualaLor
         public static string ArredondaEConverteParaString(double x, char separador, int nCasasDecimais)
         {
             string str = x.ToString("F" + nCasasDecimais.ToString(), System.Globalization.CultureInfo.CurrentUICulture);
-            str = str.Replace(',', separador);
+            str = str.Replace(System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator, separador.ToString());
             return str;
         }
 
@@ -462,6 +462,8 @@ namespace QualaLor
             Bitmap bmp = new Bitmap(retImagemForma.Width, retImagemForma.Height, myGraphics);
             Graphics graphs1 = Graphics.FromImage(bmp);
             graphs1.CopyFromScreen(retImagemForma.X, retImagemForma.Y, 0, 0, retImagemForma.Size);
+            graphs1.Dispose();
+            myGraphics.Dispose();
             return bmp;
         }
 
@@ -471,6 +473,8 @@ namespace QualaLor
             Bitmap bmp = new Bitmap(chart1.Width, chart1.Height, myGraphics);
             Graphics graphs1 = Graphics.FromImage(bmp);
             graphs1.CopyFromScreen(chart1.Location.X + ptiAjusteLocalizacaoCorte.X, chart1.Location.Y + ptiAjusteLocalizacaoCorte.Y, 0, 0, bmp.Size);
+            graphs1.Dispose();
+            myGraphics.Dispose();
             return bmp;
         }
 
@@ -725,7 +729,7 @@ namespace QualaLor
             //  l1: o código abaixo supõe que a lista em memória seja x,y1 e não xi,yi
             string clip = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text);
             string[] linhas = clip.Split(new char[] { '\r', '\n' });
-            if (linhas.Length == 0)
+            if (clip.Trim().Length == 0)
             {
                 MessageBox.Show("Não há dados na memória!!!");
                 textBoxFoco.Focus();
@@ -896,6 +900,7 @@ namespace QualaLor
                     bmpS.SetPixel(j, i, vtcores256.VTC[255 - cP]);
                 }
             }
+            bmpE.Dispose();
         }
 
         public static void Converte(float[,] mtE, float[] vtS)
