@@ -80,8 +80,8 @@ namespace QualaLor
         public static float InclinacaoLinear(PointF[] vt)
         {
             int n = vt.Length;
-            float x, y;
-            float sx = 0, sy = 0, sxy = 0, sx2 = 0;
+            double x, y;
+            double sx = 0, sy = 0, sxy = 0, sx2 = 0;
             for (int i = 0; i < n; i++)
             {
                 x = vt[i].X;
@@ -91,7 +91,7 @@ namespace QualaLor
                 sxy += x * y;
                 sx2 += x * x;
             }
-            float a = (n * sxy - sx * sy) / (n * sx2 - sx * sx);
+            float a = (float)((n * sxy - sx * sy) / (n * sx2 - sx * sx));
 
             return a;
         }
