@@ -498,7 +498,7 @@ namespace QualaLor
             }
 
             // Normalizador do espectro de fourier
-            float escalar = (float)(255 / Math.Log10(1 + maxVal));
+            float escalar = maxVal > 0 ? (float)(255 / Math.Log10(1 + maxVal)) : 0;
 
             // bloco para realizar o escalar k, normalizador do espectro de fourier
             for (j = 0; j < numcol; j++)
