@@ -99,7 +99,7 @@ namespace QualaLor
             string[] strListaDirTemporario= this.strNomeArquivoEntrada.Split('\\', '/');
             // The last path segment is replaced with the fixed name. "C:\Docs\a.pdf" becomes
             // "C:\Docs\ArquivoGerado.pdf", overwriting any earlier output.
-            string strNomeArquivoSaida= this.strNomeArquivoEntrada.Replace(strListaDirTemporario[strListaDirTemporario.Length-1],"ArquivoGerado.pdf");
+            string strNomeArquivoSaida= this.strNomeArquivoEntrada.Substring(0, this.strNomeArquivoEntrada.Length - strListaDirTemporario[strListaDirTemporario.Length-1].Length) + "ArquivoGerado.pdf";
             // ================================================================================
             // 
             // Salva o arquivo PDF gerado da extração de páginas em arquivo
