@@ -28,15 +28,13 @@ namespace QualaLor
         // Calcula o argumento de um numero complexo
         static double Argumento(NumeroComplexo c)
         {
-            return Math.Atan(c.Real / c.Imag);
+            return Math.Atan2(c.Imag, c.Real);
         }
         // Converte um numero complexo na forma retangular para polar
         static NumeroComplexo FormaPolar(NumeroComplexo a)
         {
             float mod = (float)sizerModulo(a);
-            float x = (float)Math.Cos(Argumento(a));
-            float y = (float)Math.Sin(Argumento(a));
-            return new NumeroComplexo(mod * x, mod * y);
+            return new NumeroComplexo(mod, (float)Argumento(a));
 
         }
         // Calcula a potencia n de um numero complexo
