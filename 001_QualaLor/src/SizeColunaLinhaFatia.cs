@@ -128,6 +128,8 @@ namespace QualaLor
             vtstrFatias = strFatias.Split(' ');
             if (vtstrColunas.Length == 1 && vtstrLinhas.Length == 1 && vtstrFatias.Length == 1)
             {
+                try
+                {
                 //entradas em pontos reais 3D
                 ptr3d = new ptreal3D(strColunas, strLinhas, strFatias);
                 //correspondente em pontos inteiros 3D
@@ -150,6 +152,12 @@ namespace QualaLor
                 valorI = pti2d.X;
                 valorUI = (uint)sizei2d.Width;
                 valorF = ptr2d.X;
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Valor numérico inválido.", "Atenção!");
+                    return;
+                }
             }
             //Para emergência da janela
             bCalcular = true;
