@@ -134,7 +134,7 @@ namespace QualaLor
             // Example: on a 1920-wide screen the limit is 1728, so a 1800-wide image sets
             // AutoScrollMinSize to the full image size and all of it can be scrolled into view.
             if (ClientSize.Width > 0.9 * tamTela.Width || ClientSize.Height > 0.9 * tamTela.Height)
-                AutoScrollMinSize = ClientSize;
+                AutoScrollMinSize = bmp.Size;
 
             // Title and legenda both take the file name, so both are null for a window built from
             // a bitmap.
@@ -152,8 +152,9 @@ namespace QualaLor
             if (bDesenhar)
             {
                 // AutoScrollPosition is zero or negative, so the image moves up and left as the
-                // user scrolls; the rectangles use plain client coordinates.
+                // user scrolls; the rectangles are kept in image coordinates and shifted the same way.
                 e.Graphics.DrawImage(bmp, AutoScrollPosition);
+                e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
                 if (bRetangulo) e.Graphics.DrawRectangle(caneta, retCorte);
                 if (bRetanguloAtual) e.Graphics.DrawRectangle(caneta, retAtual);
             }
@@ -164,6 +165,7 @@ namespace QualaLor
             if (bDesenhar)
             {
                 CGerais.Evento(this, e, legenda, AutoScrollPosition, bmp);
+                e = new MouseEventArgs(e.Button, e.Clicks, e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y, e.Delta);
                 // Positions at 0 or past the bitmap edge are ignored, so the live rectangle stops
                 // at the image border.
                 if (bRetanguloAtual && e.X != 0 && e.X <= bmp.Width && e.Y != 0 && e.Y <= bmp.Height)
@@ -195,7 +197,7 @@ namespace QualaLor
                     }
                     //
                     retAtual = new Rectangle(ptIni, sizeAtual);
-                    Invalidate(retAtual);
+                    Invalidate();
                 }
             }
         }
@@ -204,6 +206,7 @@ namespace QualaLor
         {   // Inicio do retangulo
             // Both flags go on, so Paint keeps showing the previous retCorte beside the live
             // rectangle until release.
+            e = new MouseEventArgs(e.Button, e.Clicks, e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y, e.Delta);
             if (bDesenhar && e.X != 0 && e.X <= bmp.Width && e.Y != 0 && e.Y <= bmp.Height)
             {
                 ptiLocalizacao = new Point(e.X, e.Y);
@@ -217,6 +220,7 @@ namespace QualaLor
             // Repeats the four-case normalisation into retCorte, then clears the live flag. A
             // release outside the bitmap is ignored and leaves bRetanguloAtual set, so the live
             // rectangle keeps following the pointer.
+            e = new MouseEventArgs(e.Button, e.Clicks, e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y, e.Delta);
             if (bRetangulo && e.X != 0 && e.X <= bmp.Width && e.Y != 0 && e.Y <= bmp.Height)
             {
                 Point ptIni = ptiLocalizacao;		// Ponto Inicial
