@@ -30,8 +30,8 @@ namespace QualaLor
             // Above 90% of the primary monitor in either direction, AutoScrollMinSize takes the
             // full image size so all of it can be scrolled into view; Paint offsets the image by
             // AutoScrollPosition to match.
-            if (ClientSize.Width > 0.9 * tamTela.Width || ClientSize.Height > 0.9 * tamTela.Height)
-                AutoScrollMinSize = ClientSize;
+            if (bmp.Width > 0.9 * tamTela.Width || bmp.Height > 0.9 * tamTela.Height)
+                AutoScrollMinSize = bmp.Size;
             Text = nome;
             Update();
             bDesenhar = true;
