@@ -85,13 +85,14 @@ namespace Tests
                 Ui.Chama(v, "timerImagem_Tick", v, EventArgs.Empty);
                 Assert.Equal("2 / 3", v.Text);
                 Ui.Chama(v, "VisualizarSGI_MouseDown", v, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                Ui.Chama(v, "VisualizarSGI_KeyDown", v, new KeyEventArgs(Keys.Down));
                 Assert.Equal(1u, Ui.Campo<uint>(v, "fatiaAtual"));
+                Ui.Chama(v, "VisualizarSGI_KeyDown", v, new KeyEventArgs(Keys.Down));
+                Assert.Equal(0u, Ui.Campo<uint>(v, "fatiaAtual"));
                 string novo = Temporario(".sgi");
                 Ui.Dialogos(() => Ui.Chama(v, "menuItemDeletar_Click", v, EventArgs.Empty), PdfTests.Arquivo(novo));
                 var lido = new CFantoma(novo);
                 Assert.Equal(2u, lido.Fatias);
-                Assert.Equal(new byte[] { 1, 1, 1, 1, 3, 3, 3, 3 }, lido.Buf1D);
+                Assert.Equal(new byte[] { 2, 2, 2, 2, 3, 3, 3, 3 }, lido.Buf1D);
             }
         }
 

@@ -107,6 +107,7 @@ namespace QualaLor
             {
                 timerImagem.Enabled = false;
                 bManual = true;
+                bParar = false;
                 Invalidate(true);
             }
         }
@@ -196,6 +197,7 @@ namespace QualaLor
                 // timer from the current slice.
                 if (bParar)
                 {
+                    if (timerImagem.Enabled && fatiaAtual > 0) fatiaAtual--;
                     timerImagem.Enabled = false;
                     bManual = true;
                     bParar = false;
@@ -258,6 +260,7 @@ namespace QualaLor
                         CGerais.SalvaImagemRAWSGI(fan);
                         Close();
                     }
+                    bmp_novo.Dispose();
                 }
             }
         }
@@ -269,6 +272,7 @@ namespace QualaLor
             if (bDesenhar) bDesenhar = false;
             if (timerImagem.Enabled) timerImagem.Enabled = false;
             if (bmp != null) bmp.Dispose();
+            if (gr != null) gr.Dispose();
             if (openFileDialogJPG != null) openFileDialogJPG.Dispose();
         }
 
