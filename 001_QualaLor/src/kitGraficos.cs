@@ -338,7 +338,8 @@ namespace QualaLor
 
 
             vtptr = new vtptreal2D(v.Length); // 60000 pontos no máximo / restrição do GDI+
-            Array.Copy(v, vtptr.VTPTR2D, v.Length);
+            for (int i = 0; i < v.Length; i++)
+                vtptr.VTPTR2D[i] = new PointF(i, v[i]);
             vtptrSuplementar = new vtptreal2D();
             vtptstr = vtptstr2D.Converte(vtptr.VTPTR2D);
             mtptr2d = new mtptreal2D();
