@@ -149,7 +149,7 @@ namespace QualaLor {
             vtptstr2d=new ptstr2D[nlinhas];
             try {
                 //Nota: Entradas communs OK, but: ORIGEM(-) DESTINO(+). DESTINO<--ORIGEM = v[DESTINO]<--[ORIGEM].
-                Array.Copy(vtptstr2dE.VTPTSTR2D,0,vtptstr2d,0,vtptstr2d.Length); //Array.Copy(origem,0,destino,0,this.XXX.Length); //Equiv a *this.XXX=origem;
+                Array.Copy(vtptstr2dE.VTPTSTR2D,0,vtptstr2d,0,Math.Min(vtptstr2d.Length,vtptstr2dE.VTPTSTR2D.Length)); //Array.Copy(origem,0,destino,0,this.XXX.Length); //Equiv a *this.XXX=origem;
             } catch(Exception e) {
                 MessageBox.Show(e.Message);
             }
@@ -160,6 +160,7 @@ namespace QualaLor {
         /// </summary>
         /// <returns>A string composta pelo conteúdo do vetor.</returns>
         public override string ToString() {
+            if(VTPTSTR2D.Length==0) return "";
             string s=VTPTSTR2D[0].STRX+VTPTSTR2D[0].STRY;
             for(int i=1; i<VTPTSTR2D.Length; i++) {
                 s+="\n"+VTPTSTR2D[i].STRX+VTPTSTR2D[i].STRY;
