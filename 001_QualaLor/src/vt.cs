@@ -61,7 +61,7 @@ namespace QualaLor {
             }
         }
         public vtPoint(System.Collections.ArrayList lista,int nColunaX1,int nColunaY1) {
-            vtpti2d=new Point[lista.Capacity];
+            vtpti2d=new Point[lista.Count];
             try {
                 CLinha linha2;
                 for(int i=0; i<this.VTPTI2D.Length; i++) {
@@ -133,6 +133,7 @@ namespace QualaLor {
                 }
             } catch(Exception e) {
                 MessageBox.Show(e.Message);
+                throw;
             }
         }
         //---------------------------------------------------
@@ -184,7 +185,7 @@ namespace QualaLor {
         /// <param name="arraylist">Arraylist de classe CLinha, com os dados de uma imagem PDF ou de uma FIGURA, por exemplo.</param>
         public vtptreal2D(System.Collections.ArrayList lista2)
         {
-            vtptr2d=new PointF[lista2.Capacity];
+            vtptr2d=new PointF[lista2.Count];
             try {
                 CLinha linha2;
                 for(int i=0; i<this.vtptr2d.Length; i++) {
@@ -207,7 +208,7 @@ namespace QualaLor {
         /// <param name="lista">Arraylist de classe CLinha, com os dados de uma imagem PDF ou de uma FIGURA, por exemplo.</param>
         public vtptreal2D(System.Collections.ArrayList lista,int nColunaX1,int nColunaY1)
         {
-            vtptr2d=new PointF[lista.Capacity];
+            vtptr2d=new PointF[lista.Count];
             try {
                 CLinha linha;
                 for(int i=0; i<this.vtptr2d.Length; i++) {
@@ -337,6 +338,7 @@ namespace QualaLor {
                     throw new Exception("As dimensões do vetores devem ser iguais!!!");
             } catch(Exception e) {
                 MessageBox.Show(e.Message);
+                throw;
             }
         }
         //---------------------------------------------------
