@@ -1040,7 +1040,12 @@ namespace CALDose
             buttonFecharPrograma.Top = ClientSize.Height - 5 * buttonFecharPrograma.Height / 2;
             // Every resize builds a new bitmap from the unscaled imagemFundo at the window's outer
             // Size.
-            if (bDesenhar) BackgroundImage = new Bitmap(imagemFundo, Size);
+            if (bDesenhar)
+            {
+                Image imagemAnterior = BackgroundImage;
+                BackgroundImage = new Bitmap(imagemFundo, Size);
+                if (imagemAnterior != null) imagemAnterior.Dispose();
+            }
         }
         //---------------------------------------------------------------------------------------------------------------
         private void buttonEntrar_Click(object sender, EventArgs e)
