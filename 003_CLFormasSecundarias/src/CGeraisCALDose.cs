@@ -50,6 +50,8 @@ namespace CLFormasSecundarias
             String strChave;
 
             String strExtensao = ".TAB";
+            try
+            {
 
             String[] strsLinhaCaminho;
             String[] strsPastas1Level = Directory.GetDirectories(strCaminhoPastaEntrada);
@@ -73,6 +75,8 @@ namespace CLFormasSecundarias
 
                             fsBase = new FileStream(
                                 strsListaArquivos[k], FileMode.Open, FileAccess.Read);
+                            try
+                            {
 
                             streamWriter.WriteLine("Chave: " + strChave);
                             streamReaderBase = new StreamReader(fsBase);
@@ -82,7 +86,11 @@ namespace CLFormasSecundarias
                             streamWriter.Flush();
 
                             streamReaderBase.Close();
-                            fsBase.Close();
+                            }
+                            finally
+                            {
+                                fsBase.Close();
+                            }
 
                             forma.Text = String.Format("{0} arquivos {1} adicionados...", ++contagem, strExtensao);
                         }
@@ -92,6 +100,11 @@ namespace CLFormasSecundarias
 
             streamWriter.Flush();
             streamWriter.Close();
+            }
+            finally
+            {
+                fsSaida.Close();
+            }
 
             fsBase = new FileStream(strArquivoSaida, FileMode.Open, FileAccess.Read);
             streamReaderBase = new StreamReader(fsBase);
@@ -331,7 +344,8 @@ namespace CLFormasSecundarias
                 if (intIlustracao == 2)
                     imgDirA.RotateFlip(RotateFlipType.RotateNoneFlipX);
 
-                grDirA.DrawString(strResultado, new Font("Times New Roman", 12), kit.vtPinceis[6], new PointF(0, 0));
+                using (Font fonteTexto = new Font("Times New Roman", 12))
+                    grDirA.DrawString(strResultado, fonteTexto, kit.vtPinceis[6], new PointF(0, 0));
 
                 float fDistanciaFocoMesaLidoF = kit.vtrDadosEntrada[8];
                 int iDFMLidoF = (int)(fDistanciaFocoMesaLidoF / escala + 0.5);
@@ -397,6 +411,8 @@ namespace CLFormasSecundarias
                 SizeF szLabel = graph.MeasureString(strInformacoesImpressas, kit.fonteBase);
                 if (imgResultado.Width < (int)szLabel.Width)
                 {
+                    graph.Dispose();
+                    imgResultado.Dispose();
                     imgResultado = new Bitmap((int)(szLabel.Width + 2 * iTamanhoSugeridoLidoP),
                         Math.Max(imgDirA.Height, imgDirC.Height));
                     graph = Graphics.FromImage(imgResultado);
@@ -404,6 +420,10 @@ namespace CLFormasSecundarias
                 ptLabelCampoN = new PointF(0, (float)(imgResultado.Height - 3 * szLabel.Height / 2));
                 graph.DrawImage(imgDirA, new Point(0, 0));
                 graph.DrawImage(imgDirC, new Point(imgDirA.Width, 0));
+                grDirA.Dispose();
+                grDirC.Dispose();
+                imgDirA.Dispose();
+                imgDirC.Dispose();
                 #endregion
             }
             else
@@ -1085,6 +1105,16 @@ namespace CLFormasSecundarias
 
                     break;
                 }
+            }
+            if (iMaxOrden == Int32.MaxValue)
+            {
+                iMaxValor = iMinValor;
+                iMaxOrden = iMinOrden;
+            }
+            if (iMinOrden == Int32.MinValue)
+            {
+                iMinValor = iMaxValor;
+                iMinOrden = iMaxOrden;
             }
 
             CLinha cl;
