@@ -446,6 +446,8 @@ namespace CLFormasSecundarias {
 
             textBoxInstituicaoNome.Focus();
 
+            return;
+
           }
         }
 
@@ -1156,7 +1158,7 @@ namespace CLFormasSecundarias {
           if (als == null) bTemValorNoVetorDaCurva = false;
           else bTemValorNoVetorDaCurva = true;
 
-          CGerais.Converte(als, vtptr2dCurvaDeRendimento = new PointF[als.Count]);
+          if (als != null) CGerais.Converte(als, vtptr2dCurvaDeRendimento = new PointF[als.Count]);
 
           dataGridEntrada.DataSource = als;
 
@@ -1200,7 +1202,7 @@ namespace CLFormasSecundarias {
           // funcaoCalcularFSD reads the stored FSDs of names [0] and [2], so the names must
           // already be resolved by the validation calls made before it.
           ptrFSD = funcaoCalcularFSD();
-          fMAS = Convert.ToSingle(strMAS); //mAs
+          fMAS = Convert.ToSingle(strMAS.Replace('.', separador)); //mAs
           ptrKVP = vtptr3dDoseMinUsuarioMax[0];
           ptrFDD = vtptr3dDoseMinUsuarioMax[1];
 
@@ -1604,6 +1606,9 @@ namespace CLFormasSecundarias {
       streamWriter.Close();
       fileStream.Close();
 
+      strsListaDoArquivoCurvasDeRendimento.Clear();
+      CGerais.Converte(strArquivoCurvasRendimento, strsListaDoArquivoCurvasDeRendimento);
+
       Cursor = Cursors.Default;
 
       string strMsg = bLinguaPortuguesa ?
@@ -1668,6 +1673,8 @@ namespace CLFormasSecundarias {
     private void funcaoNomeSemExt4Exames() {
 
       if (funcaoObtemFddMasKvpUsuario()) {
+
+        Array.Clear(strsNomesSemExt4Exames, 0, strsNomesSemExt4Exames.Length);
 
         ptstr3D ptrSTRX = new ptstr3D(vtptr3dDoseMinUsuarioMax[0]); //Espectro
 
@@ -2025,7 +2032,7 @@ namespace CLFormasSecundarias {
                                                    new ptstr2D("7", radioButtonOAD.Text),
                                                    new ptstr2D("8", radioButtonOAE.Text)};
 
-          csLimpar = new CalculosSaida(Icon, separador, Convert.ToSingle(strMAS), filtragemAluminio, vtstrProjecoes,
+          csLimpar = new CalculosSaida(Icon, separador, Convert.ToSingle(strMAS.Replace('.', separador)), filtragemAluminio, vtstrProjecoes,
                                         vtptr3dDoseMinUsuarioMax, strsHospitalPaciente, strsHospitalPacienteCCS, strsExt,
                                         strsNomesSemExt4Exames, strsListaDados12Exames, kiti);
 
@@ -2119,10 +2126,10 @@ namespace CLFormasSecundarias {
       string[] strsLinha = labelFDD.Text.Split(' ');
 
       float fFDDmin, fFDDmax;
-      // For exam "11", the FDD bounds come from slot 1 instead of the label text.
+      // For exam "11", the FDD bounds are read from the label with the local decimal mark.
       if (strTipoExame.Equals("11")) {
-        fFDDmin = vtptr3dDoseMinUsuarioMax[1].X;
-        fFDDmax = vtptr3dDoseMinUsuarioMax[1].Z;
+        fFDDmin = Convert.ToSingle(strsLinha[0].Replace('.', separador));
+        fFDDmax = Convert.ToSingle(strsLinha[strsLinha.Length - 2].Replace('.', separador));
       }
       else {
         // For example, "100 ≤ FDD ≤ 150 (cm)" splits into six tokens; token 0 gives 100 and the
@@ -2301,6 +2308,7 @@ namespace CLFormasSecundarias {
         if (ede.bExameEsquerda) retorno = "2";
         else retorno = "1";
       }
+      ede.Dispose();
       return retorno;
     }
 
