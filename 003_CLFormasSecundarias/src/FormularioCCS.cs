@@ -371,7 +371,7 @@ namespace CLFormasSecundarias
 			RectangleF rect = new RectangleF(point, rectSize);
 
 			// Disregard the default white background color.
-			g.FillRectangle(new SolidBrush(Color.White), rect);
+			g.FillRectangle(Brushes.White, rect);
 
 			for(int i = 0; i < listaSaida.Count; ++i)
 			{
@@ -397,6 +397,10 @@ namespace CLFormasSecundarias
 
 				g.DrawString(strLinha, f, drawBrush, point);
 			}
+
+			drawBrush.Dispose();
+
+			f.Dispose();
 		}
 		/// <summary>
 		/// Writes the same fixed-width text as Imprimir, one row per line; FileMode.Create
@@ -563,7 +567,7 @@ namespace CLFormasSecundarias
 			// saveFileDialogTXT
 			// 
 			this.saveFileDialogTXT.DefaultExt = "txt";
-			this.saveFileDialogTXT.Filter = "Arquivos de Texto (*.txt) | *.txt | Todos os Arquivos (*.*) | *.txt";
+			this.saveFileDialogTXT.Filter = "Arquivos de Texto (*.txt) | *.txt | Todos os Arquivos (*.*) | *.*";
 			this.saveFileDialogTXT.FilterIndex = 2;
 			this.saveFileDialogTXT.Title = "Salvar Arquivo  *.TXT Como";
 			// 
