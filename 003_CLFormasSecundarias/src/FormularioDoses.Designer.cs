@@ -101,7 +101,7 @@ namespace CLFormasSecundarias
             // saveFileDialogTXT
             // 
             this.saveFileDialogTXT.DefaultExt = "txt";
-            this.saveFileDialogTXT.Filter = "Arquivos de Texto (*.txt) | *.txt | Todos os Arquivos (*.*) | *.txt";
+            this.saveFileDialogTXT.Filter = "Arquivos de Texto (*.txt) | *.txt | Todos os Arquivos (*.*) | *.*";
             this.saveFileDialogTXT.FilterIndex = 2;
             this.saveFileDialogTXT.Title = "Salvar Arquivo  *.TXT Como";
             // 
