@@ -275,7 +275,7 @@ namespace CLFormasSecundarias
             // top margin.
             PointF ponto = new PointF(esquerda, topo + (linha * fonte.Height));
             RectangleF rectangleF = new RectangleF(ponto, tamanho);
-            graficos.FillRectangle(new SolidBrush(Color.White), rectangleF);
+            graficos.FillRectangle(Brushes.White, rectangleF);
             string stringByStr;
             CLinha c;
             for (int i = 0; i < listaSaida.Count; i++)
@@ -289,6 +289,8 @@ namespace CLFormasSecundarias
                 else stringByStr = c.STRS[0];
                 graficos.DrawString(stringByStr, fonte, solidBrush, ponto);
             }
+            solidBrush.Dispose();
+            fonte.Dispose();
         } // Imprimir
 
         private void buttonSalvarComo_Click(object sender, EventArgs e)
