@@ -174,7 +174,7 @@ namespace CLFormasSecundarias
             
             if ( I_tag == 0 )
             {
-                if ( saveFileDialogJPG.ShowDialog( ) == DialogResult.OK )
+                if ( imagemExame != null && saveFileDialogJPG.ShowDialog( ) == DialogResult.OK )
                 {
                     imagemExame.Save( saveFileDialogJPG.FileName );
                 }
@@ -211,7 +211,10 @@ namespace CLFormasSecundarias
             // margin corner.
             e.Graphics.FillRectangle( new SolidBrush( Color.White ), e.MarginBounds );
 
-            e.Graphics.DrawImage( imagemExame, e.MarginBounds.Location );
+            if ( imagemExame != null )
+            {
+                e.Graphics.DrawImage( imagemExame, e.MarginBounds.Location );
+            }
         }
         
         private void radioButtonFantomas_CheckedChanged( object sender, EventArgs e )
@@ -579,6 +582,9 @@ namespace CLFormasSecundarias
                         "O exame solicitado não existe no arquivo de dados.\nDeseja fechar o programa?",
                         "Atenção!", MessageBoxButtons.YesNo );
 
+                    imagemExame            = null;
+                    buttonCalcular.Enabled = false;
+
                     if ( ds == DialogResult.Yes )
                     {
                         Application.Exit();
@@ -627,6 +633,7 @@ namespace CLFormasSecundarias
                     eqdResultado = "1";
                 }
             }
+            eqd.Dispose( );
 
             return eqdResultado;
         }
