@@ -776,7 +776,7 @@ namespace CLFormasSecundarias
             int nOpcao = Convert.ToInt16(((ToolStripMenuItem)sender).Tag);
             if (nOpcao == 0)//Salvar
             {
-                if (saveFileDialogJPG.ShowDialog() == DialogResult.OK)
+                if (imagemExame != null && saveFileDialogJPG.ShowDialog() == DialogResult.OK)
                     imagemExame.Save(saveFileDialogJPG.FileName);
             }
             else if (nOpcao == 1)//Imprimir
@@ -809,8 +809,9 @@ namespace CLFormasSecundarias
         /// </summary>
         private void Imprimir(object sender, PrintPageEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), e.MarginBounds);
-            e.Graphics.DrawImage(imagemExame, e.MarginBounds.Location);
+            e.Graphics.FillRectangle(Brushes.White, e.MarginBounds);
+            if (imagemExame != null)
+                e.Graphics.DrawImage(imagemExame, e.MarginBounds.Location);
         }
         #endregion Imprimir
 
@@ -891,6 +892,7 @@ namespace CLFormasSecundarias
                     strNormal0Direita1Esquerda2 = "2";
                 else strNormal0Direita1Esquerda2 = "1";
             }
+            dlExamesEsquerdaDireita.Dispose();
             return strNormal0Direita1Esquerda2;
         }
         #endregion funcaoExamesEsquerdaDireita
