@@ -13,13 +13,14 @@ namespace Tests
     // Jobs Q18 to Q33 of the general library.
     public class Biblioteca2Tests
     {
-        // Q18: linear, power and polynomial fits (the polynomial through GaussJordan).
+        // Q18: linear (also over years, where x is large beside its spread), power and polynomial fits (the polynomial through GaussJordan).
         [Fact]
         public void AjustesDeCurvas()
         {
             var reta = new[] { new PointF(1, 3), new PointF(2, 5), new PointF(4, 9) };
             Assert.Equal(2f, CRegressaoLinear.InclinacaoLinear(reta), 4);
             Assert.Equal(1f, CRegressaoLinear.IntercepcaoLinear(reta), 4);
+            Assert.Equal(2f, CRegressaoLinear.InclinacaoLinear(new[] { new PointF(2000, 1), new PointF(2001, 3), new PointF(2002, 5) }), 3);
             var potencia = new[] { new PointF(1, 3), new PointF(2, 12), new PointF(3, 27) };
             Assert.Equal(2f, CRegressaoLinear.InclinacaoPotencial(potencia), 3);
             Assert.Equal(3f, CRegressaoLinear.IntercepcaoPotencial(potencia), 3);

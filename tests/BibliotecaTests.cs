@@ -125,7 +125,8 @@ namespace Tests
             Assert.Equal(new byte[] { 0, 0, 255 }, quantizado.Buf1D);
         }
 
-        // Q11: 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner.
+        // Q11: 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner; the adaptive filter reads
+        // the unfiltered picture; the Laplacian of a volume is rescaled to 0-255 as that of a picture.
         [Fact]
         public void FiltroMediana()
         {
@@ -136,6 +137,12 @@ namespace Tests
             var v = new CFantoma(3, 3, 3);
             CGerais.Mediana(new sizeint3D(3, 3, 3), Volume(3, 3, 3, (k, i, j) => k + i + j == 0 ? 255 : 20), v);
             Assert.DoesNotContain((byte)255, v.Buf1D);
+            var adaptavel = Imagem(3, 1, (x, y) => x == 1 ? 100 : 50);
+            CGerais.FiltroAdaptavel(3, adaptavel);
+            Assert.Equal(new[,] { { 100, 50, 100 } }, Cinzas(adaptavel));
+            var laplaciano = new CFantoma(1, 3, 3);
+            CGerais.Laplaciano(true, new float[,] { { 0, 1, 0 }, { 1, -4, 1 }, { 0, 1, 0 } }, Volume(1, 3, 3, (k, i, j) => i == 1 && j == 1 ? 100 : 0), laplaciano);
+            Assert.Equal(new byte[] { 204, 255, 204, 255, 0, 255, 204, 255, 204 }, laplaciano.Buf1D);
         }
 
         // Q12: image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.

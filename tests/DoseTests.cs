@@ -127,13 +127,39 @@ namespace Tests
                     e.Texto("textBoxNPontosRendimento", "3");
                     e.Clica("buttonCalcularINAKESAKBSF");
                     e.Clica("buttonSalvarCurvaRendimento");
+                    // A second curve saved from the same window keeps the first one saved.
+                    e.Marca("radioButtonINAKNAO");
+                    e.Marca("radioButtonINAKSIM", Curva(-1, "radioButtonAdicionar"));
+                    e.Texto("textBoxIdentificacaoAdicional", "Tubo C");
+                    e.Clica("buttonAreaDeTransferencia");
+                    e.Texto("textBoxNPontosRendimento", "3");
+                    e.Clica("buttonCalcularINAKESAKBSF");
+                    e.Clica("buttonSalvarCurvaRendimento");
                 }
                 string curvasSalvas = File.ReadAllText("ArquivoCurvasRendimento.txt").Replace("\r", "");
                 Assert.Contains("Tubo B\nInstituição: Hospital Exemplo\n", curvasSalvas.Substring(curvasSalvas.IndexOf("Tubo A")));
                 Assert.Contains("Quantidade de pontos na curva de rendimento: 3\nPotencial (kV)\n50\n100\n120\n", curvasSalvas);
                 Assert.DoesNotContain("\n60\n80\n100\n", curvasSalvas);
+                Assert.Contains("Tubo C\n", curvasSalvas);
             }
             finally { File.WriteAllText("ArquivoCurvasRendimento.txt", antes); }
+        }
+
+        // P5: in Portuguese a charge typed with a point is read with the decimal comma, as kV and FDD are.
+        [Fact]
+        public void CargaComPontoEmPortugues()
+        {
+            var inak = new double[2];
+            for (int i = 0; i < 2; i++)
+                using (var e = new Entrada("pt-BR"))
+                {
+                    e.Exame("radioButtonFASH_STA", "15", "radioButtonPA", i == 0 ? "10" : "2.5", "75", "120");
+                    e.Marca("radioButtonINAKSIM", Curva(0, "radioButtonMostrar"));
+                    e.Clica("buttonCalcularINAKESAKBSF");
+                    inak[i] = double.Parse(e.C<TextBox>("textBoxResultadosINAK").Text);
+                    if (i == 1) Assert.Contains("Carga: 2,5 mAs", Entrada.Linhas(e.Resultado(true, "INAK")));
+                }
+            Assert.Equal(inak[0] / 4, inak[1], 2);
         }
 
         // P6: the field picture of a frontal and a lateral exam is shown, saved as JPG, printed and closed;
