@@ -10,10 +10,10 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs Q18 to Q33 of the general library.
+    // The general library: fits, numeric helpers, charts, PDF tables and formatting.
     public class Biblioteca2Tests
     {
-        // Q18: linear (also over years, where x is large beside its spread), power and polynomial fits (the polynomial through GaussJordan).
+        // Linear (also over years, where x is large beside its spread), power and polynomial fits (the polynomial through GaussJordan).
         [Fact]
         public void AjustesDeCurvas()
         {
@@ -30,7 +30,7 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => CRegressaoLinear.AjustePolinomial(new double[] { 2, 2, 2 }, new double[] { 1, 2, 3 }, 1, out sigma));
         }
 
-        // Q19: interpolation, polynomial value, slope and greatest common divisor.
+        // Interpolation, polynomial value, slope and greatest common divisor.
         [Fact]
         public void AuxiliaresNumericos()
         {
@@ -40,7 +40,7 @@ namespace Tests
             Assert.Equal(6, CGerais.MDC(12, 18));
         }
 
-        // Q23: the regression chart puts the points the code computed into the chart's series.
+        // The regression chart puts the points the code computed into the chart's series.
         [Fact]
         public void GraficoDeRegressao()
         {
@@ -52,7 +52,7 @@ namespace Tests
             Assert.Equal(6.0, chart.Series[0].Points[2].YValues[0]);
         }
 
-        // Q24: a PDF with a table built by CriaTabela and an image of a chart from CriaImagem.
+        // A PDF with a table built by CriaTabela and an image of a chart from CriaImagem.
         [Fact]
         public void PdfComTabelaEImagem()
         {
@@ -80,7 +80,7 @@ namespace Tests
             Assert.True(new FileInfo(pdf).Length > 1000);
         }
 
-        // Q29: text and number formatting.
+        // Text and number formatting.
         [Fact]
         public void FormatacaoDeTexto()
         {
@@ -96,7 +96,7 @@ namespace Tests
             finally { System.Threading.Thread.CurrentThread.CurrentUICulture = cultura; }
         }
 
-        // Q33: the Vetor dialog parses the typed list; a bad entry throws.
+        // The Vetor dialog parses the typed list; a bad entry throws.
         [Fact]
         public void DialogoVetor()
         {

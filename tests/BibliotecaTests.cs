@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs Q2 to Q17 of the general library, each through its own entry points, with the slips they showed.
+    // The general library: volumes, images, filters, noise, histograms, Fourier transforms and algebra, each through its own entry points.
     public class BibliotecaTests
     {
         static CFantoma Volume(int fatias, int linhas, int colunas, Func<int, int, int, int> id)
@@ -31,7 +31,7 @@ namespace Tests
             return m;
         }
 
-        // Q2: a slice is deleted from a volume; the slices after it move up.
+        // A slice is deleted from a volume; the slices after it move up.
         [Fact]
         public void DeletaFatia()
         {
@@ -41,7 +41,7 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 1, 1, 1, 21, 21, 21, 21 }, saida.Buf1D);
         }
 
-        // Q3: centring a volume moves the box of non-background voxels to the middle; a rotation by (0, 0) gives the volume back.
+        // Centring a volume moves the box of non-background voxels to the middle; a rotation by (0, 0) gives the volume back.
         [Fact]
         public void CentralizaVolume()
         {
@@ -57,7 +57,7 @@ namespace Tests
             Assert.Equal(entrada.Buf1D, rodado.Buf1D);
         }
 
-        // Q4: a slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90;
+        // A slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90;
         // the oblique section x + z = 3 of a 5-voxel cube is 4 columns wide.
         [Fact]
         public void FatiaParaBitmap()
@@ -74,7 +74,7 @@ namespace Tests
             Assert.Equal(new Rectangle(0, 0, 4, 5), CGerais.Seccao(linhas, Volume(5, 5, 5, (k, i, j) => 9), seccao));
         }
 
-        // Q5: voxels counted per organ id, and the box that holds an organ.
+        // Voxels counted per organ id, and the box that holds an organ.
         [Fact]
         public void EstatisticaDeOrgaos()
         {
@@ -88,7 +88,7 @@ namespace Tests
             Assert.Equal(6, CGerais.ContaCT(5, fan));
         }
 
-        // Q6: the Sierpinski carpet has its holes where the rule says, and EPrimo tells primes.
+        // The Sierpinski carpet has its holes where the rule says, and EPrimo tells primes.
         [Fact]
         public void Fractais()
         {
@@ -100,7 +100,7 @@ namespace Tests
             Assert.False(CFactais.EPrimo(15));
         }
 
-        // Q9: float matrix to Bitmap and back.
+        // Float matrix to Bitmap and back.
         [Fact]
         public void ConversoesMatrizBitmap()
         {
@@ -112,7 +112,7 @@ namespace Tests
             Assert.Equal(mt, volta);
         }
 
-        // Q10: the negative of an image; a volume quantized to two grey levels keeps its top value.
+        // The negative of an image; a volume quantized to two grey levels keeps its top value.
         [Fact]
         public void Negativo()
         {
@@ -125,7 +125,7 @@ namespace Tests
             Assert.Equal(new byte[] { 0, 0, 255 }, quantizado.Buf1D);
         }
 
-        // Q11: 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner; the adaptive filter reads
+        // 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner; the adaptive filter reads
         // the unfiltered picture; the Laplacian of a volume is rescaled to 0-255 as that of a picture.
         [Fact]
         public void FiltroMediana()
@@ -145,7 +145,7 @@ namespace Tests
             Assert.Equal(new byte[] { 204, 255, 204, 255, 0, 255, 204, 255, 204 }, laplaciano.Buf1D);
         }
 
-        // Q12: image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.
+        // Image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.
         [Fact]
         public void MultiplicacaoDeImagens()
         {
@@ -160,7 +160,7 @@ namespace Tests
             Assert.Equal(Cinzas(Imagem(5, 5, (x, y) => 10 * (4 - y) + 4 - x)), Cinzas(girada));
         }
 
-        // Q13: Gaussian noise of sigma 20 changes a picture; on a flat grey 100 picture Gaussian noise of relative
+        // Gaussian noise of sigma 20 changes a picture; on a flat grey 100 picture Gaussian noise of relative
         // sigma 0.05 gives a spread near 2 * 0.05 * 100, and Laplacian noise of coefficient 8 a variance near 2 * 8 * 8.
         [Fact]
         public void RuidoGaussiano()
@@ -178,7 +178,7 @@ namespace Tests
             Assert.InRange(variancia(plana), 100, 160);
         }
 
-        // Q14: the mode is the most frequent grey level, a byte volume sums past 255, and the median of 1..16 is 9.
+        // The mode is the most frequent grey level, a byte volume sums past 255, and the median of 1..16 is 9.
         [Fact]
         public void ModaESoma()
         {
@@ -189,7 +189,7 @@ namespace Tests
             Assert.Equal(9f, CGerais.Medianas(Volume(1, 4, 4, (k, i, j) => 1 + 4 * i + j))[0]);
         }
 
-        // Q15: the 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones;
+        // The 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones;
         // the centred spectrum of a cosine along x has the mean at the centre and one peak on each side.
         [Fact]
         public void FFT2DIdaEVolta()
@@ -216,7 +216,7 @@ namespace Tests
             Assert.Equal(new[] { 255, 64, 64, 3 }, new[] { claros[3, 4], claros[3, 3], claros[3, 5], claros.Cast<int>().Count(v => v > 0) });
         }
 
-        // Q16: complex arithmetic, and a 3D complex matrix built from an array.
+        // Complex arithmetic, and a 3D complex matrix built from an array.
         [Fact]
         public void Complexos()
         {
@@ -230,7 +230,7 @@ namespace Tests
             Assert.Equal(4f, m3.Mt3D[1, 0, 2].Imag);
         }
 
-        // Q17: determinant (also with a zero on the diagonal), inverse and a linear system.
+        // Determinant (also with a zero on the diagonal), inverse and a linear system.
         [Fact]
         public void AlgebraLinearDeterminanteInversa()
         {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs P4 to P8: the dose input, the output curve, the field picture, organ doses and conversion coefficients.
+    // The dose input, the output curve, the field picture, organ doses and conversion coefficients.
     public class DoseTests
     {
         static Action<Form> Curva(int i, string modo)
@@ -32,7 +32,7 @@ namespace Tests
             return nome;
         }
 
-        // P4: each group opens in turn; a kV or FDD out of the exam's range, or no charge, gives the code's message.
+        // Each group opens in turn; a kV or FDD out of the exam's range, or no charge, gives the code's message.
         [Theory]
         [InlineData("", "75", "120", "Type the value of the charge in mAs!!!")]
         [InlineData("10", "95", "120", "Voltage out of range!")]
@@ -50,7 +50,7 @@ namespace Tests
             }
         }
 
-        // P4: an exam with a side asks for it, and an age outside 20-80 stops the calculation.
+        // An exam with a side asks for it, and an age outside 20-80 stops the calculation.
         [Fact]
         public void LadoEIdade()
         {
@@ -67,7 +67,7 @@ namespace Tests
             }
         }
 
-        // P5: a stored curve gives INAK = a*kV^b*mAs*(100/FSD)^2/1000, ESAK and the BSF interpolated in kV and FSD;
+        // A stored curve gives INAK = a*kV^b*mAs*(100/FSD)^2/1000, ESAK and the BSF interpolated in kV and FSD;
         // a new curve typed in is saved into the curve file and offered again.
         [Fact]
         public void CurvaDeRendimentoINAKESAKBSF()
@@ -145,7 +145,7 @@ namespace Tests
             finally { File.WriteAllText("ArquivoCurvasRendimento.txt", antes); }
         }
 
-        // P5: in Portuguese a charge typed with a point is read with the decimal comma, as kV and FDD are.
+        // In Portuguese a charge typed with a point is read with the decimal comma, as kV and FDD are.
         [Fact]
         public void CargaComPontoEmPortugues()
         {
@@ -162,7 +162,7 @@ namespace Tests
             Assert.Equal(inak[0] / 4, inak[1], 2);
         }
 
-        // P6: the field picture of a frontal and a lateral exam is shown, saved as JPG, printed and closed;
+        // The field picture of a frontal and a lateral exam is shown, saved as JPG, printed and closed;
         // an oblique exam gives the code's message.
         [Theory]
         [InlineData("radioButtonFASH_STA", "radioButtonPA", true)]
@@ -187,7 +187,7 @@ namespace Tests
             }
         }
 
-        // P7: organ doses from the ESAK, exact and interpolated in kV and FDD, with risks, in both languages;
+        // Organ doses from the ESAK, exact and interpolated in kV and FDD, with risks, in both languages;
         // printed by the form's PrintPage handler and saved as text.
         [Theory]
         [InlineData("en-US", "70", "100", "ADRENALS|0.154|5.0", "SOURCE-TO-SKIN: 78.0 cm")]
@@ -213,7 +213,7 @@ namespace Tests
             }
         }
 
-        // P8: conversion coefficients normalised by INAK, ESAK and KAP, in both languages; printed and saved.
+        // Conversion coefficients normalised by INAK, ESAK and KAP, in both languages; printed and saved.
         [Theory]
         [InlineData("en-US", "INAK", "ESAK/INAK (BACKSCATTER FACTOR)|1.314|0.10")]
         [InlineData("en-US", "KAP", "ORGAN/TISSUE|mGy/Gy*cm**2|%")]

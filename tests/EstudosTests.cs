@@ -9,7 +9,7 @@ namespace Tests
 {
     public class EstudosTests
     {
-        // Q8: the synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks;
+        // The synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks;
         // the radioiodine study lists each source's activity and coordinates.
         [Fact]
         public void FantomasSinteticos()

@@ -6,7 +6,7 @@ namespace Tests
 {
     public class GeometriaTests
     {
-        // Q20: analytic geometry: areas, distances, the line through two points, the crossing of two lines and
+        // Analytic geometry: areas, distances, the line through two points, the crossing of two lines and
         // the general equation written out.
         [Fact]
         public void GeometriaAnalitica()

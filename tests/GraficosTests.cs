@@ -10,7 +10,7 @@ namespace Tests
 {
     public class GraficosTests
     {
-        // Q22: the Histogramas window reads an SGI volume or an image, keeps its normalised histogram and saves its plot
+        // The Histogramas window reads an SGI volume or an image, keeps its normalised histogram and saves its plot
         // (fSalvaImagem); its files stay in a folder of their own, deleted after. Its dialogs open in the test output
         // folder, which lasts and holds no JPG or PNG: Mono's file dialog hangs on the thumbnails of such files.
         [Fact]
@@ -43,7 +43,7 @@ namespace Tests
             finally { Directory.Delete(pasta, true); }
         }
 
-        // Q21: GDI+ plots of kitGraficos points: in the linear plot (with its fitted line) and in the point plot a data
+        // GDI+ plots of kitGraficos points: in the linear plot (with its fitted line) and in the point plot a data
         // point is drawn at the pixel of the plot's world-to-pixel map; a parallelogram of the area plot is drawn to the y scale.
         [Fact]
         public void GraficoLinearGdi()
@@ -85,7 +85,7 @@ namespace Tests
             Assert.InRange(Enumerable.Range(0, 480).Count(y => Enumerable.Range(0, 480).Any(x => folha.GetPixel(x, y).ToArgb() == Color.Green.ToArgb())), altura - 2, altura + 2);
         }
 
-        // Q30: the enabled states of a form's controls are kept and its text boxes cleared but one.
+        // The enabled states of a form's controls are kept and its text boxes cleared but one.
         [Fact]
         public void EstadosDosControles()
         {
@@ -104,7 +104,7 @@ namespace Tests
             }
         }
 
-        // Q7: a random bone-percentage cube: the edge, the marrow id and the share of bone voxels; the organ nearest
+        // A random bone-percentage cube: the edge, the marrow id and the share of bone voxels; the organ nearest
         // the bone percentage becomes bone.
         [Fact]
         public void FantomaAleatorioDeOsso()
@@ -118,7 +118,7 @@ namespace Tests
             Assert.Equal(new byte[] { 9, 9, 9, 7, 7, 7, 7, 7, 7, 7 }, new CFantoma(orgaos, "osso2.sgi", new Point(7, 9), 30f).Buf1D);
         }
     
-        // Q25: an image and a table drawn onto a print page (the PrintPage helpers; no printer here).
+        // An image and a table drawn onto a print page (the PrintPage helpers; no printer here).
         [Fact]
         public void ImprimeImagemETabela()
         {

@@ -10,12 +10,12 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs Q27, Q28 and Q31 to Q33: saving and reading data, the image viewers, the slice player and the size dialog.
+    // Saving and reading data, the image viewers, the slice player and the size dialog.
     public class JanelasTests
     {
         static string Temporario(string ext) { return Path.Combine(Path.GetTempPath(), "q_" + Path.GetRandomFileName() + ext); }
 
-        // Q27 and Q28: a table of CLinha is saved with a format and read back from the text file into lines.
+        // A table of CLinha is saved with a format and read back from the text file into lines.
         [Fact]
         public void SalvaTabelaELeDeVolta()
         {
@@ -32,7 +32,7 @@ namespace Tests
             Assert.Equal(new PointF(2, 3.5f), pontos[1]);
         }
 
-        // Q27: a volume saved as RAW and SGI stacks, with its voxel count per organ in Ids.dat beside them.
+        // A volume saved as RAW and SGI stacks, with its voxel count per organ in Ids.dat beside them.
         [Fact]
         public void SalvaPilhasComContagem()
         {
@@ -46,7 +46,7 @@ namespace Tests
             Directory.Delete(pasta, true);
         }
 
-        // Q31: VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction.
+        // VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction.
         [Fact]
         public void VisualizarBmpRetanguloDeCorte()
         {
@@ -58,7 +58,7 @@ namespace Tests
             }
         }
 
-        // Q31: VisualizarGRAFICO shows an image file in a window of its size.
+        // VisualizarGRAFICO shows an image file in a window of its size.
         [Fact]
         public void VisualizarGraficoAbreArquivo()
         {
@@ -71,7 +71,7 @@ namespace Tests
             }
         }
 
-        // Q32: the slice player steps through the slices of an .sgi, stops on a click, and deletes the current slice into a new .sgi.
+        // The slice player steps through the slices of an .sgi, stops on a click, and deletes the current slice into a new .sgi.
         [Fact]
         public void VisualizarSgiTocaEDeleta()
         {
@@ -96,7 +96,7 @@ namespace Tests
             }
         }
 
-        // Q33: SizeColunaLinhaFatia turns the three boxes into points and sizes; an empty box counts as 0.
+        // SizeColunaLinhaFatia turns the three boxes into points and sizes; an empty box counts as 0.
         [Fact]
         public void DialogoColunaLinhaFatia()
         {

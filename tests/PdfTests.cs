@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Q26: ImprimirPaginasPDF.
+    // ImprimirPaginasPDF.
     public class PdfTests
     {
         // Answers a file dialog by typing the path into its file-name box.
@@ -33,7 +33,7 @@ namespace Tests
             foreach (Control f in c.Controls) { yield return f; foreach (Control n in Todos(f)) yield return n; }
         }
 
-        // Q26: the page ranges of a PDF go into ArquivoGerado.pdf beside it, which is handed to the PDF reader.
+        // The page ranges of a PDF go into ArquivoGerado.pdf beside it, which is handed to the PDF reader.
         [Fact]
         public void ImprimePaginasEscolhidas()
         {

@@ -15,7 +15,7 @@ namespace Tests
             return new Form1();
         }
 
-        // P1: the main window opens, English for a '.' culture, Portuguese for a ',' culture, with the
+        // The main window opens, English for a '.' culture, Portuguese for a ',' culture, with the
         // background scaled to it and the buttons in its lower corners.
         [Theory]
         [InlineData("en-US", "Enter", false)]
@@ -35,7 +35,7 @@ namespace Tests
             }
         }
 
-        // P2: Help > About opens the About window in the chosen language with the version.
+        // Help > About opens the About window in the chosen language with the version.
         [Fact]
         public void AjudaSobreAbre()
         {
@@ -49,12 +49,12 @@ namespace Tests
             }
         }
 
-        // P3: Exit closes the main window and every window it opened; in an AppDomain of its own, as
+        // Exit closes the main window and every window it opened; in an AppDomain of its own, as
         // Application.Exit ends the message loops of the whole domain.
         [Fact]
         public void SairFechaTodasAsJanelas()
         {
-            AppDomain dominio = AppDomain.CreateDomain("P3", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomain dominio = AppDomain.CreateDomain("Saida", null, AppDomain.CurrentDomain.SetupInformation);
             var saida = (Saida)dominio.CreateInstanceAndUnwrap(typeof(Saida).Assembly.FullName, typeof(Saida).FullName);
             Assert.Equal("0", saida.Sai());
         }

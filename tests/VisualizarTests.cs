@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs L1 to L3 of the secondary-window library: Visualizar, VisualizarPlanejar and the data-file builders.
+    // The secondary-window library: Visualizar, VisualizarPlanejar and the data-file builders.
     public class VisualizarTests
     {
         // Opens option 5 or 6 of the main window's File menu, as Form1 does, with the kitImagem of the resources.
@@ -32,7 +32,7 @@ namespace Tests
             return Ui.Campo<GroupBox>(v, grupo).Controls.Cast<Control>().Where(c => c.Enabled).Select(c => c.Name).OrderBy(n => n).ToArray();
         }
 
-        // L1: model, exam, projection and field among the stored exams (the next step enabled from the data);
+        // Model, exam, projection and field among the stored exams (the next step enabled from the data);
         // the picture of a frontal and of the oblique exam is shown, saved as JPG and printed.
         [Theory]
         [InlineData("15", "radioButtonPA", new[] { "radioButtonLD", "radioButtonPA" })]
@@ -66,7 +66,7 @@ namespace Tests
             }
         }
 
-        // L2: the six values typed into the boxes replace the stored ones; an empty box gives the code's message.
+        // The six values typed into the boxes replace the stored ones; an empty box gives the code's message.
         [Fact]
         public void VisualizarPlanejarUsaValoresDigitados()
         {
@@ -88,7 +88,7 @@ namespace Tests
             }
         }
 
-        // L3: a folder of raw TAB and ESAK/INAK/KAP files, two levels down, becomes ArquivosDadosTAB.txt and
+        // A folder of raw TAB and ESAK/INAK/KAP files, two levels down, becomes ArquivosDadosTAB.txt and
         // ArquivoDados.txt in both folders given.
         [Fact]
         public void ConstroiArquivosDeDados()

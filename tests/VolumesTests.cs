@@ -6,7 +6,7 @@ namespace Tests
 {
     public class VolumesTests
     {
-        // Q1: a volume written as .sgi by CFantoma and read back.
+        // A volume written as .sgi by CFantoma and read back.
         [Fact]
         public void SgiWrittenIsReadBack()
         {
