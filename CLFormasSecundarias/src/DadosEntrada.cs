@@ -2222,7 +2222,7 @@ namespace CLFormasSecundarias {
 
         float fFDD = Convert.ToSingle(strFDD.Replace('.', separador));
 
-        bool bja15mai13 = false;
+        bool bExameArmazenado = false;
 
         // An exact stored exam is looked for only when the kV is a table value; for example,
         // phantom 1, exam 03, AP, 70 kV, field 0, no side and FDD "100" give the key
@@ -2241,7 +2241,7 @@ namespace CLFormasSecundarias {
             strsLinha = kiti.strsListaDoArquivoNomesExames[i].Split(' ');
 
             if (strsLinha[0].Contains(strChaveNomeExame)) {
-              bja15mai13 = true;
+              bExameArmazenado = true;
               break;
             }
           }
@@ -2252,7 +2252,7 @@ namespace CLFormasSecundarias {
           // The FDD point collapses to the user's value when it equals a bound or an exact stored
           // exam exists, so funcaoNomeSemExt4Exames searches a single FDD; otherwise it keeps the
           // bounds around the user's value.
-          if (vtptr3dDoseMinUsuarioMax[1].X == fFDD || vtptr3dDoseMinUsuarioMax[1].Z == fFDD || bja15mai13)
+          if (vtptr3dDoseMinUsuarioMax[1].X == fFDD || vtptr3dDoseMinUsuarioMax[1].Z == fFDD || bExameArmazenado)
             vtptr3dDoseMinUsuarioMax[1] = new ptreal3D(fFDD, fFDD, fFDD);
 
           else

@@ -20,7 +20,7 @@ namespace QualaLor
             return new NumeroComplexo(c.Real, -c.Imag);
         }
         // Calcula o modulo de um numero complexo
-        static double sizerModulo(NumeroComplexo c)
+        static double Modulo(NumeroComplexo c)
         {
             return Math.Sqrt(Math.Pow(c.Real, 2) + Math.Pow(c.Imag, 2));
         }
@@ -33,14 +33,14 @@ namespace QualaLor
         // Converte um numero complexo na forma retangular para polar
         static NumeroComplexo FormaPolar(NumeroComplexo a)
         {
-            float mod = (float)sizerModulo(a);
+            float mod = (float)Modulo(a);
             return new NumeroComplexo(mod, (float)Argumento(a));
 
         }
         // Calcula a potencia n de um numero complexo
         static NumeroComplexo Potencia(NumeroComplexo c, int n)
         {
-            float a = (float)Math.Pow(sizerModulo(c), n);
+            float a = (float)Math.Pow(Modulo(c), n);
             float x = (float)Math.Cos(n * Argumento(c));
             float y = (float)Math.Sin(n * Argumento(c));
             return new NumeroComplexo(a * x, a * y);
