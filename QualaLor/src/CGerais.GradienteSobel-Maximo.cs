@@ -347,7 +347,6 @@ namespace QualaLor {
 			int voxelAt;
 			float[,] mtAux, vm;
 			float[,,] mtS = new float[fanS.Fatias, fanS.Linhas, fanS.Colunas];
-			float vMin = float.MaxValue, vMax = float.MinValue;
 			int fatia = 0;
 			for (; fatia < fanS.Fatias; fatia++) {
 				for (i = 0; i < fanS.Linhas; i++) {
@@ -389,17 +388,16 @@ namespace QualaLor {
 							}
 						}
 						mtS[fatia, i, j] = Convolucao(mtAux, vm);
-						vMin = Math.Min(vMin, mtS[fatia, i, j]);
-						vMax = Math.Max(vMax, mtS[fatia, i, j]);
 					}
 				}
 			}
+			PointF pt = ptMinMax(mtS);
 			for (fatia = 0; fatia < fanS.Fatias; fatia++) {
 				for (i = 0; i < fanS.Linhas; i++) {
 					for (j = 0; j < fanS.Colunas; j++) {
 						voxelAt = (int)fanS.VoxelAtual(fatia, i, j);
-						if (vMax - vMin <= 255) fanS.Buf1D[voxelAt] = (byte)(mtS[fatia, i, j] - vMin);
-						else fanS.Buf1D[voxelAt] = (byte)((mtS[fatia, i, j] - vMin) * 255 / (vMax - vMin));
+						if (pt.Y - pt.X <= 255) fanS.Buf1D[voxelAt] = (byte)(mtS[fatia, i, j] - pt.X);
+						else fanS.Buf1D[voxelAt] = (byte)((mtS[fatia, i, j] - pt.X) * 255 / (pt.Y - pt.X));
 					}
 				}
 			}
