@@ -209,7 +209,7 @@ namespace CLFormasSecundarias
         {
             // Whitens the margin area, then draws the image at its own size from the top-left
             // margin corner.
-            e.Graphics.FillRectangle( new SolidBrush( Color.White ), e.MarginBounds );
+            e.Graphics.FillRectangle( Brushes.White, e.MarginBounds );
 
             if ( imagemExame != null )
             {

@@ -74,7 +74,7 @@ namespace CLFormasSecundarias
 
         private void Imprimir(object sender, PrintPageEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), e.MarginBounds);
+            e.Graphics.FillRectangle(Brushes.White, e.MarginBounds);
 
             e.Graphics.DrawImage(imagemExame, e.MarginBounds.Location);
         }
