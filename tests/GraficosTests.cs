@@ -44,7 +44,8 @@ namespace Tests
         }
 
         // GDI+ plots of kitGraficos points: in the linear plot (with its fitted line) and in the point plot a data
-        // point is drawn at the pixel of the plot's world-to-pixel map; a parallelogram of the area plot is drawn to the y scale.
+        // point is drawn at the pixel of the plot's world-to-pixel map; a parallelogram of the area plot is drawn to the y scale;
+        // a log plot whose bottom is 0 reaches the data's largest point.
         [Fact]
         public void GraficoLinearGdi()
         {
@@ -72,6 +73,12 @@ namespace Tests
                 Point p = CGraficos.Converte(kit, pontos[1]);
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(p.X, p.Y).ToArgb());
             }
+            kit.strTipo = "MonologY";
+            kit.retrMundo = new RectangleF(0, 0, 0, 0);
+            var ajusteLog = new System.Threading.Thread(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)) { IsBackground = true };
+            ajusteLog.Start();
+            Assert.True(ajusteLog.Join(5000));
+            Assert.Equal(new SizeF(3, 7), kit.retrMundo.Size);
             var area = new kitGraficos(new[] { new PointF(1, 3.5f), new PointF(4, 3), new PointF((float)(Math.PI / 3), 0) });
             var folha = new Bitmap(480, 480);
             area.gr = Graphics.FromImage(folha);
@@ -85,7 +92,27 @@ namespace Tests
             Assert.InRange(Enumerable.Range(0, 480).Count(y => Enumerable.Range(0, 480).Any(x => folha.GetPixel(x, y).ToArgb() == Color.Green.ToArgb())), altura - 2, altura + 2);
         }
 
-        // The enabled states of a form's controls are kept and its text boxes cleared but one.
+        // Conics: a parabola with an oblique axis ends, one out of the world draws nothing, and a hyperbola with
+        // one branch out of the world draws the other.
+        [Fact]
+        public void ConicasForaDoMundo()
+        {
+            var kit = new kitGraficos(new[] { new PointF(0, 0) });
+            var bmp = new Bitmap(200, 200);
+            kit.gr = Graphics.FromImage(bmp);
+            kit.retrMundo = new RectangleF(0, 0, 10, 10);
+            kit.retPlot = new Rectangle(0, 0, 200, 200);
+            kit.sizerConverteMundoParaPixel = new SizeF(20, 20);
+            var obliqua = new System.Threading.Thread(() => CGraficos.DesenhaParabola(kit, new PointF(0, 0), new PointF(1, 1), Pens.Red)) { IsBackground = true };
+            obliqua.Start();
+            Assert.True(obliqua.Join(5000));
+            CGraficos.DesenhaParabola(kit, new PointF(-20, -20), new PointF(-19, -20), Pens.Red);
+            CGraficos.DesenhaHiperbole(kit, new[] { new PointF(-2, 5), new PointF(1.2f, 5), new PointF(-5.2f, 5), new PointF(3, 1) }, Pens.Red);
+            Assert.Contains(Enumerable.Range(0, 200 * 200), p => bmp.GetPixel(p % 200, p / 200).ToArgb() == Color.Red.ToArgb());
+        }
+
+        // The enabled states of a form's controls are kept and its text boxes cleared but one; a group's radio buttons are
+        // disabled and cleared beside a numeric box.
         [Fact]
         public void EstadosDosControles()
         {
@@ -101,6 +128,11 @@ namespace Tests
                 Assert.Equal(new[] { "", "2" }, new[] { a.Text, b.Text });
                 CGerais.DesabilitaColecaoControl(f.Controls);
                 Assert.False(a.Enabled);
+                var opcao = new RadioButton { Name = "r", Checked = true };
+                var grupo = new GroupBox();
+                grupo.Controls.AddRange(new Control[] { opcao, new NumericUpDown { Name = "n" } });
+                CGerais.DesabilitaEDesmarcaColecaoRadioButton(grupo.Controls);
+                Assert.False(opcao.Checked || opcao.Enabled);
             }
         }
 

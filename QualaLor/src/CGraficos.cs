@@ -42,11 +42,13 @@ namespace QualaLor
                     ptr.X += kit.sizerdxy.Width;
                 else if (bMonologX || bDilog)
                     ptr.X = (float)Math.Pow(10, ++ix);
+                else ptr.X = ptrMax.X;
             while (ptr.Y < ptrMax.Y)
                 if (bTipos4Primeiros || bMonologX)
                     ptr.Y += kit.sizerdxy.Height;
                 else if (bMonologY || bDilog)
                     ptr.Y = (float)Math.Pow(10, ++iy);
+                else ptr.Y = ptrMax.Y;
             kit.retrMundo.Size = new SizeF(ptr.X - kit.retrMundo.Left, ptr.Y - kit.retrMundo.Top);
             return kit.retrMundo;
         }
@@ -857,7 +859,7 @@ namespace QualaLor
                 ii++;
                 // Curva com concavidade a direita:
                 vtptrGraf = new PointF[ii];
-                for (i = 0; i < vtptrGraf.Length; i++)
+                for (i = 0; i < vtptrGraf.Length && dir > 0; i++)
                 {
                     if (i < vtptr2dDir.Length)
                     {
@@ -873,14 +875,14 @@ namespace QualaLor
                     }
                 }
                 CGerais.Ordena(vtptrGraf, 2);
-                kit.gr.DrawBeziers(caneta, vtptrGraf);
+                if (dir > 0) kit.gr.DrawBeziers(caneta, vtptrGraf);
                 // Curva com concavidade a esquerda:
                 int ll = esq - 1;
                 while (ll % 3 != 0)
                     ll++;
                 ll++;
                 vtptrGraf2 = new PointF[ll];
-                for (i = 0; i < vtptrGraf2.Length; i++)
+                for (i = 0; i < vtptrGraf2.Length && esq > 0; i++)
                 {
                     if (i < vtptr2dEsq.Length)
                     {
@@ -896,7 +898,7 @@ namespace QualaLor
                     }
                 }
                 CGerais.Ordena(vtptrGraf2, 2);
-                kit.gr.DrawBeziers(caneta, vtptrGraf2);
+                if (esq > 0) kit.gr.DrawBeziers(caneta, vtptrGraf2);
             }
             else if (vtptr2dCF1F2SE[1].X == vtptr2dCF1F2SE[2].X)
             {
@@ -957,7 +959,7 @@ namespace QualaLor
                     ii++;
                 ii++;
                 vtptrGraf = new PointF[ii];
-                for (i = 0; i < vtptrGraf.Length; i++)
+                for (i = 0; i < vtptrGraf.Length && dir > 0; i++)
                 {
                     if (i < vtptr2dDir.Length)
                     {
@@ -973,13 +975,13 @@ namespace QualaLor
                     }
                 }
                 CGerais.Ordena(vtptrGraf, 1);
-                kit.gr.DrawBeziers(caneta, vtptrGraf);
+                if (dir > 0) kit.gr.DrawBeziers(caneta, vtptrGraf);
                 int ll = esq - 1;
                 while (ll % 3 != 0)
                     ll++;
                 ll++;
                 vtptrGraf2 = new PointF[ll];
-                for (i = 0; i < vtptrGraf2.Length; i++)
+                for (i = 0; i < vtptrGraf2.Length && esq > 0; i++)
                 {
                     if (i < vtptr2dEsq.Length)
                     {
@@ -995,7 +997,7 @@ namespace QualaLor
                     }
                 }
                 CGerais.Ordena(vtptrGraf2, 1);
-                kit.gr.DrawBeziers(caneta, vtptrGraf2);
+                if (esq > 0) kit.gr.DrawBeziers(caneta, vtptrGraf2);
             }
         }
         public static void DesenhaHiperboles(kitGraficos kit, PointF[] vtptr2dCF1F2SE1, PointF[] vtptr2dCF1F2SE2, Pen canetaHiperbole1,
@@ -2348,7 +2350,7 @@ namespace QualaLor
                         i++;
                     }
                 }
-
+                else return;
             }
             vtptr2d2 = new PointF[num];
             int indice = 0;
@@ -2366,7 +2368,7 @@ namespace QualaLor
                 ii++;
             ii++;
             vtptrGraf = new PointF[ii];
-            for (i = 0; i < vtptrGraf.Length; i++)
+            for (i = 0; i < vtptrGraf.Length && num > 0; i++)
             {
                 if (i < vtptr2d2.Length)
                 {
@@ -2385,7 +2387,7 @@ namespace QualaLor
                 CGerais.Ordena(vtptrGraf, 2);
             else if (xf == xv)
                 CGerais.Ordena(vtptrGraf, 1);
-            kit.gr.DrawBeziers(canetaParabola, vtptrGraf);
+            if (num > 0) kit.gr.DrawBeziers(canetaParabola, vtptrGraf);
         }
         public static void DesenhaReta(kitGraficos kit, Pen caneta)
         {
