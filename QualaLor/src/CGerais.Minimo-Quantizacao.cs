@@ -164,10 +164,10 @@ namespace QualaLor
     public static SortedList<string, bool> ObtemEstadosControlesEnabledEDisabilita(Control.ControlCollection controlCollection) {
       SortedList<string, bool> slsControle = new SortedList<string, bool>();
       for (int i = 0; i < controlCollection.Count; i++) {
-        slsControle.Add(controlCollection[i].Name, controlCollection[i].Enabled);
+        slsControle[controlCollection[i].Name] = controlCollection[i].Enabled;
         // Chama novamente a rotina!
         foreach (KeyValuePair<string, bool> kvp in ObtemEstadosControlesEnabledEDisabilita(controlCollection[i].Controls))
-          slsControle.Add(kvp.Key, kvp.Value);
+          slsControle[kvp.Key] = kvp.Value;
         controlCollection[i].Enabled = false;
       } // for (int i = 0; i < controlCollection.Count; i++)
       return slsControle;
@@ -324,9 +324,9 @@ namespace QualaLor
         int ymin = int.MaxValue, ymax = int.MinValue;
         int zmin = int.MaxValue, zmax = int.MinValue;
 
-        for (int k1 = zlow; k1 < zup; k1 += (_xrange - 1))
-            for (int k2 = ylow; k2 < yup; k2 += (_yrange - 1))
-                for (int k3 = xlow; k3 < xup; k3 += (_zrange - 1))
+        for (int k1 = zlow; k1 < zup; k1 += Math.Max(_xrange - 1, 1))
+            for (int k2 = ylow; k2 < yup; k2 += Math.Max(_yrange - 1, 1))
+                for (int k3 = xlow; k3 < xup; k3 += Math.Max(_zrange - 1, 1))
                 {
                     int x1 = (int)(k3 * ctheta + k2 * stheta + .5); // I
                     int y1 = (int)(-k3 * a11 + k2 * a12 + k1 * sphi + .5); // J
