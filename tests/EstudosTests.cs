@@ -14,7 +14,7 @@ namespace Tests
         [Fact]
         public void FantomasSinteticos()
         {
-            string pasta = Path.Combine(Path.GetTempPath(), "q8" + Guid.NewGuid().ToString("N"));
+            string pasta = Path.Combine(Path.GetTempPath(), "q8." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
             string lista = Path.Combine(pasta, "pontos");
             File.WriteAllLines(lista, new[] { "    1   0   0   0", "    2   1   0   0", "    4   1   1   1" });

@@ -126,7 +126,7 @@ namespace QualaLor
 
 			if( sfdDados.ShowDialog() == DialogResult.OK )
 			{
-				stresult = sfdDados.FileName.Split( '.' );
+				stresult = new string[] { Path.ChangeExtension( sfdDados.FileName, null ), Path.GetExtension( sfdDados.FileName ).TrimStart( '.' ) };
 				fanoXY.Nome = stresult[0] + "_energia_xy." + stresult[1];
 				CFantoma.WriteRAWSGI( fanoXY );
 			}
@@ -226,7 +226,7 @@ namespace QualaLor
 					itivtemp[itipix]++;
 				}
 			ii = 0;
-			for( jj=0; jj<256; jj++ )
+			for( jj=1; jj<256; jj++ )
 			{
 				if( itivtemp[jj] != 0 )
 				{
