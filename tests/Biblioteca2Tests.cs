@@ -96,7 +96,7 @@ namespace Tests
             finally { System.Threading.Thread.CurrentThread.CurrentUICulture = cultura; }
         }
 
-        // The Vetor dialog parses the typed list; a bad entry throws.
+        // The Vetor dialog parses the typed list; a bad entry shows its message and the dialog stays open.
         [Fact]
         public void DialogoVetor()
         {
@@ -110,7 +110,7 @@ namespace Tests
             using (var v = new Vetor(null, "Ids"))
             {
                 v.textBoxVetor.Text = "1,,2";
-                Assert.Throws<FormatException>(() => Ui.Clica(v, "buttonCalcular_Click"));
+                Assert.Single(Ui.Dialogos(() => Ui.Clica(v, "buttonCalcular_Click")));
                 Assert.False(v.bCalcular);
             }
         }

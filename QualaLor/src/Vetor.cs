@@ -55,14 +55,21 @@ namespace QualaLor
         private void buttonCalcular_Click(object sender, EventArgs e)
         {
             // Each piece must parse as an Int32. An empty piece, as in "1,,2" or a trailing comma,
-            // makes Convert.ToInt32 throw FormatException before bCalcular is set or Close runs.
+            // shows Convert.ToInt32's message and leaves the window open, with bCalcular false.
             // Example: "5,9,4" gives vt = {5, 9, 4}.
-            string[] v5_real = textBoxVetor.Text.Split(new char[] { ',' });
-            vt = new int[v5_real.Length];
-            for (int i = 0; i < v5_real.Length; i++)
-                vt[i] = Convert.ToInt32(v5_real[i]);
-            bCalcular = true;
-            Close();
+            try
+            {
+                string[] v5_real = textBoxVetor.Text.Split(new char[] { ',' });
+                vt = new int[v5_real.Length];
+                for (int i = 0; i < v5_real.Length; i++)
+                    vt[i] = Convert.ToInt32(v5_real[i]);
+                bCalcular = true;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         protected override void Dispose(bool disposing)
