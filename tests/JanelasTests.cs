@@ -25,10 +25,10 @@ namespace Tests
             var linhas = new List<string>();
             CGerais.Converte(nome, linhas);
             Assert.Equal(new[] { "X Y", "1 2.5", "2 3.5" }, linhas);
-            var pontos = new PointF[2];
+            PointF[] pontos = null;
             var tabela = new ArrayList();
             CGerais.Converte(linhas.Skip(1).ToList(), tabela);
-            CGerais.Converte(tabela, pontos);
+            CGerais.Converte(tabela, ref pontos);
             Assert.Equal(new PointF(2, 3.5f), pontos[1]);
         }
 
@@ -46,7 +46,7 @@ namespace Tests
             Directory.Delete(pasta, true);
         }
 
-        // VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction.
+        // VisualizarBMP keeps the crop rectangle dragged with the mouse, in any direction; no viewer opens when its save is cancelled.
         [Fact]
         public void VisualizarBmpRetanguloDeCorte()
         {
@@ -56,6 +56,8 @@ namespace Tests
                 Ui.Chama(v, "VisualizarBMP_MouseUp", v, new MouseEventArgs(MouseButtons.Left, 1, 10, 25, 0));
                 Assert.Equal(new Rectangle(10, 15, 11, 11), v.retCorte);
             }
+            Ui.Dialogos(() => CGerais.SalvaVisualizaImagem(null, new Bitmap(4, 4)));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is VisualizarBMP);
         }
 
         // VisualizarGRAFICO shows an image file in a window of its size.

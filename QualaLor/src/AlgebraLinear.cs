@@ -269,7 +269,8 @@ namespace QualaLor {
         public static float[,] SistemasLineares(float[,] mtCoeficientes,float[,] vtTermosIndependentes) {
             AlgebraLinear mt=new AlgebraLinear(mtCoeficientes);
             AlgebraLinear vt=new AlgebraLinear(vtTermosIndependentes);
-            return (Inversa(mt)*vt).MTR;
+            AlgebraLinear inv=Inversa(mt);
+            return inv.MTR==null ? null : (inv*vt).MTR;
         }
         //---------------------------------------------------
     }

@@ -476,8 +476,9 @@ namespace QualaLor {
             saveFileDialog1.Filter = "Arquivos de Imagem (*.jpg) | *.jpg | Todos os Arquivos (*.*) | *.jpg";
             saveFileDialog1.FilterIndex = 2;
             saveFileDialog1.Title = "Salvar Imagem JPEG Como...";
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-                bmp.Save(saveFileDialog1.FileName);
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            bmp.Save(saveFileDialog1.FileName);
             VisualizarBMP visualizar = new VisualizarBMP(icone, saveFileDialog1.FileName);
             visualizar.Show();
         }
