@@ -213,19 +213,19 @@ namespace QualaLor
 					{
 						valSRO = VoxelAtual(sk, sj, si);
 						//Respeitando as ordens dos eixos CLF x RO:
-						if (Fatias == fanEntrada.Fatias && Linhas == fanEntrada.Linhas && Colunas == fanEntrada.Colunas)
+						if (ptstr3dCLF.STRZ.Equals("Fatias") && ptstr3dCLF.STRY.Equals("Linhas"))
 							valS0 = valSRO;//CLF: x=RO CLF: y=RO CLF: z=RO
-						else if (Fatias == fanEntrada.Fatias && Linhas == fanEntrada.Colunas && Colunas == fanEntrada.Linhas)
+						else if (ptstr3dCLF.STRZ.Equals("Fatias") && ptstr3dCLF.STRX.Equals("Linhas"))
 							valS0 = fanEntrada.VoxelAtual(sk, si, sj);//CLF: x=RO CLF: z=RO CLF: y=RO
-						else if (Fatias == fanEntrada.Fatias && Linhas == fanEntrada.Linhas && Colunas == fanEntrada.Colunas)
+						else if (ptstr3dCLF.STRZ.Equals("Fatias") && ptstr3dCLF.STRY.Equals("Linhas"))
 							valS0 = fanEntrada.VoxelAtual(sk, sj, si);//CLF: x=RO CLF: y=RO CLF: z=RO
-						else if (Fatias == fanEntrada.Colunas && Linhas == fanEntrada.Linhas && Colunas == fanEntrada.Fatias)
+						else if (ptstr3dCLF.STRY.Equals("Linhas") && ptstr3dCLF.STRX.Equals("Fatias"))
 							valS0 = fanEntrada.VoxelAtual(si, sj, sk);//CLF: y=RO CLF: z=RO CLF: x=RO
-						else if (Fatias == fanEntrada.Colunas && Linhas == fanEntrada.Fatias && Colunas == fanEntrada.Linhas)
+						else if (ptstr3dCLF.STRY.Equals("Fatias") && ptstr3dCLF.STRX.Equals("Linhas"))
 							valS0 = fanEntrada.VoxelAtual(sj, si, sk);//CLF: z=RO CLF: x=RO CLF: y=RO
-						else if (Fatias == fanEntrada.Linhas && Linhas == fanEntrada.Fatias && Colunas == fanEntrada.Colunas)
+						else if (ptstr3dCLF.STRZ.Equals("Linhas") && ptstr3dCLF.STRY.Equals("Fatias"))
 							valS0 = fanEntrada.VoxelAtual(sj, sk, si);//CLF: z=RO CLF: y=RO CLF: x=RO
-						else if (Fatias == fanEntrada.Linhas && Linhas == fanEntrada.Colunas && Colunas == fanEntrada.Fatias)
+						else if (ptstr3dCLF.STRZ.Equals("Linhas") && ptstr3dCLF.STRX.Equals("Fatias"))
 							valS0 = fanEntrada.VoxelAtual(si, sk, sj);//CLF: y=RO CLF: x=RO CLF: z=RO
 						Buf1D[valSRO] = fanEntrada.Buf1D[valS0];
 					}

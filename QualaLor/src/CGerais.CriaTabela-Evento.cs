@@ -286,7 +286,7 @@ namespace QualaLor
             for (int i = 0; i < vt.Length; i++)
                 soma += Math.Pow(vt[i] - media, 2);
 
-            soma /= vt.Length * (vt.Length - 1);
+            soma /= vt.Length;
             desvio = Math.Sqrt(soma);
             return Convert.ToSingle(desvio);
         }
@@ -299,7 +299,7 @@ namespace QualaLor
             for (int i = 0; i < vt.Length; i++)
                 soma += Math.Pow(vt[i] - media, 2);
 
-            soma /= vt.Length * (vt.Length - 1);
+            soma /= vt.Length;
             desvio = Math.Sqrt(soma);
             return desvio;
         }
@@ -313,7 +313,7 @@ namespace QualaLor
                 for (int j = 0; j < mt.GetLength(1); j++)
                     soma += Math.Pow(mt[i,j] - media, 2);
 
-            soma /= mt.Length * (mt.Length - 1);
+            soma /= mt.Length;
             desvio = Math.Sqrt(soma);
             return Convert.ToSingle(desvio);
         }
