@@ -41,7 +41,8 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 1, 1, 1, 21, 21, 21, 21 }, saida.Buf1D);
         }
 
-        // Centring a volume moves the box of non-background voxels to the middle; a rotation by (0, 0) gives the volume back.
+        // Centring a volume moves the box of non-background voxels to the middle; a rotation by (0, 0) gives the volume back;
+        // a cube's axes are reordered as their names ask.
         [Fact]
         public void CentralizaVolume()
         {
@@ -55,9 +56,12 @@ namespace Tests
             var rodado = new CFantoma(3, 5, 5);
             CGerais.Rotacao(new SizeF(0, 0), entrada, rodado);
             Assert.Equal(entrada.Buf1D, rodado.Buf1D);
+            var cubo = Volume(2, 2, 2, (k, i, j) => 1 + 4 * k + 2 * i + j);
+            var trocado = new CFantoma(cubo, new ptstr3D("Linhas", "Colunas", "Fatias"));
+            Assert.Equal(3, trocado.Buf1D[trocado.VoxelAtual(0, 0, 1)]);
         }
 
-        // A slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90;
+        // A slice renders to a grey Bitmap of its organ ids; the mean projection of a volume of 90s is 90, also of a region one voxel thick;
         // the oblique section x + z = 3 of a 5-voxel cube is 4 columns wide.
         [Fact]
         public void FatiaParaBitmap()
@@ -69,12 +73,15 @@ namespace Tests
             var projecao = new Bitmap(6, 6);
             CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 4"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao);
             Assert.Equal(16, Cinzas(projecao).Cast<int>().Count(v => v == 90));
+            var fina = new System.Threading.Thread(() => CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 1"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao)) { IsBackground = true };
+            fina.Start();
+            Assert.True(fina.Join(5000));
             var seccao = new Bitmap(5, 5);
             var linhas = new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 5 5 5"), new CLinha("n 1 0 1"), new CLinha("p 3 0 0") };
             Assert.Equal(new Rectangle(0, 0, 4, 5), CGerais.Seccao(linhas, Volume(5, 5, 5, (k, i, j) => 9), seccao));
         }
 
-        // Voxels counted per organ id, and the box that holds an organ.
+        // Voxels counted per organ id, the box that holds an organ, and the ids of a slice besides its background.
         [Fact]
         public void EstatisticaDeOrgaos()
         {
@@ -86,6 +93,9 @@ namespace Tests
             Assert.Equal(new[] { 0, 1, 1 }, new[] { p.PTI3DLocalizacao.X, p.PTI3DLocalizacao.Y, p.PTI3DLocalizacao.Z });
             Assert.Equal(new uint[] { 3, 2, 1 }, new[] { p.SIZE3D.Colunas, p.SIZE3D.Linhas, p.SIZE3D.Fatias });
             Assert.Equal(6, CGerais.ContaCT(5, fan));
+            var ids = new int[6];
+            CEstudos.IdsFantoma(Imagem(7, 1, (x, y) => 10 * x), ids);
+            Assert.Equal(new[] { 10, 20, 30, 40, 50, 60 }, ids);
         }
 
         // The Sierpinski carpet has its holes where the rule says, and EPrimo tells primes.
@@ -100,7 +110,7 @@ namespace Tests
             Assert.False(CFactais.EPrimo(15));
         }
 
-        // Float matrix to Bitmap and back.
+        // Float matrix to Bitmap and back; a point assigned to another.
         [Fact]
         public void ConversoesMatrizBitmap()
         {
@@ -110,6 +120,13 @@ namespace Tests
             var volta = new float[2, 2];
             CGerais.Converte(bmp, volta);
             Assert.Equal(mt, volta);
+            var ptstr = new ptstr2D("0", "0");
+            ptstr2D.op_Assign(ref ptstr, new ptstr2D("1", "2"));
+            var ptstr3 = new ptstr3D("0", "0", "0");
+            ptstr3D.op_Assign(ref ptstr3, new ptstr3D("3", "4", "5"));
+            var ptr3 = new ptreal3D(0, 0, 0);
+            ptreal3D.op_Assign(ref ptr3, new ptreal3D(6, 7, 8));
+            Assert.Equal("12345678", ptstr.STRX + ptstr.STRY + ptstr3.STRX + ptstr3.STRY + ptstr3.STRZ + ptr3.X + ptr3.Y + ptr3.Z);
         }
 
         // The negative of an image; a volume quantized to two grey levels keeps its top value.
@@ -145,7 +162,8 @@ namespace Tests
             Assert.Equal(new byte[] { 204, 255, 204, 255, 0, 255, 204, 255, 204 }, laplaciano.Buf1D);
         }
 
-        // Image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round.
+        // Image product (element by element, mtreal *) rescaled to 0-255; a picture rotated by 180 degrees is turned round;
+        // a smaller picture added in the middle of a larger one gives its offset.
         [Fact]
         public void MultiplicacaoDeImagens()
         {
@@ -158,6 +176,9 @@ namespace Tests
             var girada = new Bitmap(5, 5);
             CGerais.Rotacao(180, e, girada);
             Assert.Equal(Cinzas(Imagem(5, 5, (x, y) => 10 * (4 - y) + 4 - x)), Cinzas(girada));
+            Point deslocamento;
+            CGerais.Adicao(Imagem(2, 2, (x, y) => 200), new Bitmap(6, 4), out deslocamento);
+            Assert.Equal(new Point(2, 1), deslocamento);
         }
 
         // Gaussian noise of sigma 20 changes a picture; on a flat grey 100 picture Gaussian noise of relative
@@ -178,7 +199,8 @@ namespace Tests
             Assert.InRange(variancia(plana), 100, 160);
         }
 
-        // The mode is the most frequent grey level, a byte volume sums past 255, and the median of 1..16 is 9.
+        // The mode is the most frequent grey level, a byte volume sums past 255, the median of 1..16 is 9, and the
+        // standard deviation of 2, 4, 4, 4, 5, 5, 7, 9 is 2 as a vector, a double vector and a matrix.
         [Fact]
         public void ModaESoma()
         {
@@ -187,6 +209,10 @@ namespace Tests
             for (int i = 0; i < 2; i++) for (int j = 0; j < 2; j++) for (int k = 0; k < 2; k++) buf[i, j, k] = 200;
             Assert.Equal(1600, CGerais.Soma(buf));
             Assert.Equal(9f, CGerais.Medianas(Volume(1, 4, 4, (k, i, j) => 1 + 4 * i + j))[0]);
+            float[] amostra = { 2, 4, 4, 4, 5, 5, 7, 9 };
+            Assert.Equal(2f, CGerais.DesvioPadrao(amostra), 4);
+            Assert.Equal(2.0, CGerais.DesvioPadrao(amostra.Select(v => (double)v).ToArray()), 4);
+            Assert.Equal(2f, CGerais.DesvioPadrao(new float[,] { { 2, 4, 4, 4 }, { 5, 5, 7, 9 } }), 4);
         }
 
         // The 2D FFT of an image is inverted back to it; the real 2D and 3D FFTs agree with the complex ones;
@@ -230,7 +256,7 @@ namespace Tests
             Assert.Equal(4f, m3.Mt3D[1, 0, 2].Imag);
         }
 
-        // Determinant (also with a zero on the diagonal), inverse and a linear system.
+        // Determinant (also with a zero on the diagonal), inverse and a linear system; a singular system shows its message and gives no solution.
         [Fact]
         public void AlgebraLinearDeterminanteInversa()
         {
@@ -241,6 +267,10 @@ namespace Tests
             float[,] x = AlgebraLinear.SistemasLineares(new float[,] { { 2, 1 }, { 1, 3 } }, new float[,] { { 5 }, { 10 } });
             Assert.Equal(1f, x[0, 0], 4);
             Assert.Equal(3f, x[1, 0], 4);
+            float[,] semSolucao = new float[1, 1];
+            var vistos = Ui.Dialogos(() => semSolucao = AlgebraLinear.SistemasLineares(new float[,] { { 1, 2 }, { 2, 4 } }, new float[,] { { 1 }, { 2 } }));
+            Assert.Contains("Inv(A)", vistos.Single());
+            Assert.Null(semSolucao);
         }
     }
 }

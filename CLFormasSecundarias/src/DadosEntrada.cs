@@ -1158,7 +1158,7 @@ namespace CLFormasSecundarias {
           if (als == null) bTemValorNoVetorDaCurva = false;
           else bTemValorNoVetorDaCurva = true;
 
-          if (als != null) CGerais.Converte(als, vtptr2dCurvaDeRendimento = new PointF[als.Count]);
+          if (als != null) CGerais.Converte(als, ref vtptr2dCurvaDeRendimento);
 
           dataGridEntrada.DataSource = als;
 

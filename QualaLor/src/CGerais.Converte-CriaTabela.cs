@@ -193,7 +193,7 @@ namespace QualaLor
             } // fim do catch
         }// fim do Converte
 
-        public static void Converte(ArrayList listaE, PointF[] vtptr2dS)
+        public static void Converte(ArrayList listaE, ref PointF[] vtptr2dS)
         {
             try
             {

@@ -20,7 +20,7 @@ namespace QualaLor
         {
         }
 
-        public static void Adicao(Bitmap bmpAdicao, Bitmap bmpS, Point ptiS)
+        public static void Adicao(Bitmap bmpAdicao, Bitmap bmpS, out Point ptiS)
         {
             Point ptiE = new Point((bmpS.Width - bmpAdicao.Width) / 2, (bmpS.Height - bmpAdicao.Height) / 2);
             int i, j;

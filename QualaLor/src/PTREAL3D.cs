@@ -46,7 +46,7 @@ namespace QualaLor
 		{
 			return new ptreal3D(e.X+d.X,e.Y+d.Y,e.Z+d.Z);
 		}
-		public static void op_Assign(ptreal3D e,ptreal3D d)
+		public static void op_Assign(ref ptreal3D e,ptreal3D d)
 		{
 			e.X = d.X;
 			e.Y = d.Y;

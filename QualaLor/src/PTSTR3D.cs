@@ -45,7 +45,7 @@ namespace QualaLor
 		{
 			return new ptstr3D(e.STRX+d.STRX,e.STRY+d.STRY,e.STRZ+d.STRZ);
 		}
-		public static void op_Assign(ptstr3D e,ptstr3D d)
+		public static void op_Assign(ref ptstr3D e,ptstr3D d)
 		{
 			e.STRX = d.STRX;
 			e.STRY = d.STRY;

@@ -85,7 +85,7 @@ namespace QualaLor {
             return new ptstr2D(e.STRX+d.STRX,e.STRY+d.STRY);
         }
         //---------------------------------------------------
-        public static void op_Assign(ptstr2D e,ptstr2D d) {
+        public static void op_Assign(ref ptstr2D e,ptstr2D d) {
             e.strx=d.strx;
             e.stry=d.stry;
         }
