@@ -73,9 +73,7 @@ namespace Tests
             var projecao = new Bitmap(6, 6);
             CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 4"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao);
             Assert.Equal(16, Cinzas(projecao).Cast<int>().Count(v => v == 90));
-            var fina = new System.Threading.Thread(() => CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 1"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao)) { IsBackground = true };
-            fina.Start();
-            Assert.True(fina.Join(5000));
+            Assert.True(Ui.Termina(() => CGerais.Projecao(new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 4 4 1"), new CLinha("a 0 0") }, Volume(4, 4, 4, (k, i, j) => 90), projecao)));
             var seccao = new Bitmap(5, 5);
             var linhas = new System.Collections.ArrayList { new CLinha("o 0 0 0"), new CLinha("t 5 5 5"), new CLinha("n 1 0 1"), new CLinha("p 3 0 0") };
             Assert.Equal(new Rectangle(0, 0, 4, 5), CGerais.Seccao(linhas, Volume(5, 5, 5, (k, i, j) => 9), seccao));

@@ -64,9 +64,7 @@ namespace Tests
             {
                 kit.strTipo = tipo;
                 kit.retrMundo = new RectangleF(0, 0, 0, 0);
-                var ajuste = new System.Threading.Thread(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)) { IsBackground = true };
-                ajuste.Start();
-                Assert.True(ajuste.Join(5000));
+                Assert.True(Ui.Termina(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)));
                 CGraficos.DesenhaGraficos(kit);
                 kit.retPlot = new Rectangle(4 * incr, 2 * incr, 400 - 6 * incr, 300 - 5 * incr);
                 kit.sizerConverteMundoParaPixel = new SizeF(kit.retPlot.Width / kit.retrMundo.Width, kit.retPlot.Height / kit.retrMundo.Height);
@@ -75,9 +73,7 @@ namespace Tests
             }
             kit.strTipo = "MonologY";
             kit.retrMundo = new RectangleF(0, 0, 0, 0);
-            var ajusteLog = new System.Threading.Thread(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)) { IsBackground = true };
-            ajusteLog.Start();
-            Assert.True(ajusteLog.Join(5000));
+            Assert.True(Ui.Termina(() => kit.retrMundo = CGraficos.AjustaRetrMundo(kit)));
             Assert.Equal(new SizeF(3, 7), kit.retrMundo.Size);
             var area = new kitGraficos(new[] { new PointF(1, 3.5f), new PointF(4, 3), new PointF((float)(Math.PI / 3), 0) });
             var folha = new Bitmap(480, 480);
@@ -103,9 +99,7 @@ namespace Tests
             kit.retrMundo = new RectangleF(0, 0, 10, 10);
             kit.retPlot = new Rectangle(0, 0, 200, 200);
             kit.sizerConverteMundoParaPixel = new SizeF(20, 20);
-            var obliqua = new System.Threading.Thread(() => CGraficos.DesenhaParabola(kit, new PointF(0, 0), new PointF(1, 1), Pens.Red)) { IsBackground = true };
-            obliqua.Start();
-            Assert.True(obliqua.Join(5000));
+            Assert.True(Ui.Termina(() => CGraficos.DesenhaParabola(kit, new PointF(0, 0), new PointF(1, 1), Pens.Red)));
             CGraficos.DesenhaParabola(kit, new PointF(-20, -20), new PointF(-19, -20), Pens.Red);
             CGraficos.DesenhaHiperbole(kit, new[] { new PointF(-2, 5), new PointF(1.2f, 5), new PointF(-5.2f, 5), new PointF(3, 1) }, Pens.Red);
             Assert.Contains(Enumerable.Range(0, 200 * 200), p => bmp.GetPixel(p % 200, p / 200).ToArgb() == Color.Red.ToArgb());

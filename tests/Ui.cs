@@ -48,6 +48,15 @@ namespace Tests
             return false;
         }
 
+        // Whether acao ends within five seconds; it runs on a thread of its own, so that a loop fails the test
+        // instead of hanging the run.
+        public static bool Termina(Action acao)
+        {
+            var t = new System.Threading.Thread(() => acao()) { IsBackground = true };
+            t.Start();
+            return t.Join(5000);
+        }
+
         // Text of a modal window: its caption, the message of a MessageBox, and its controls' texts.
         public static string Texto(Form f)
         {
