@@ -127,7 +127,8 @@ namespace Tests
             Assert.Equal("12345678", ptstr.STRX + ptstr.STRY + ptstr3.STRX + ptstr3.STRY + ptstr3.STRZ + ptr3.X + ptr3.Y + ptr3.Z);
         }
 
-        // The negative of an image; a volume quantized to two grey levels keeps its top value.
+        // The negative of an image; a volume quantized to two grey levels keeps its top value; a uniform picture is
+        // copied, as a uniform volume is.
         [Fact]
         public void Negativo()
         {
@@ -138,6 +139,9 @@ namespace Tests
             var quantizado = new CFantoma(1, 1, 3);
             CGerais.Quantizacao(3, 2, Volume(1, 1, 3, (k, i, j) => new[] { 0, 100, 255 }[j]), quantizado);
             Assert.Equal(new byte[] { 0, 0, 255 }, quantizado.Buf1D);
+            var uniforme = new Bitmap(2, 1);
+            CGerais.Quantizacao(2, Imagem(2, 1, (x, y) => 80), uniforme);
+            Assert.Equal(new[,] { { 80, 80 } }, Cinzas(uniforme));
         }
 
         // 3x3 and 3x3x3 median filters remove impulses, in the middle and in a corner; the adaptive filter reads

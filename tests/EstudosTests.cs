@@ -9,7 +9,8 @@ namespace Tests
 {
     public class EstudosTests
     {
-        // The synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks;
+        // The synthetic-phantom study turns a list of "id x y z" points into energy phantoms saved as SGI stacks
+        // (none when the save dialog is cancelled);
         // the radioiodine study lists each source's activity and coordinates.
         [Fact]
         public void FantomasSinteticos()
@@ -27,6 +28,10 @@ namespace Tests
             // id 1, 2 and 4 of 4 give 50 + 150 * id / 4; voxels without a point are background 0, moved to 1.
             Assert.Equal(new byte[] { 87, 125, 1, 1, 1, 1, 1, 200 }, xy.Buf1D);
             Assert.True(File.Exists(Path.Combine(pasta, "base_energia_yz.sgi")));
+            int arquivos = Directory.GetFiles(pasta).Length;
+            using (var f = new Form())
+                Ui.Dialogos(() => CEstudos.FantomasSinteticos(f, 0, fanE, lista, new ptreal3D(0, 0, 0), new ptreal3D(1, 1, 1)), d => d.Close(), d => d.Close());
+            Assert.Equal(arquivos, Directory.GetFiles(pasta).Length);
             // Radioiodoterapia: sources 72 and 90 in one slice; each source line gives its own organ's first row (yi).
             var orgaos = new CFantoma(2, 2, 2) { Nome = Path.Combine(pasta, "e.sgi") };
             new byte[] { 72, 60, 90, 90 }.CopyTo(orgaos.Buf1D, 0);

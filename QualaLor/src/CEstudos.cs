@@ -130,6 +130,7 @@ namespace QualaLor
 				fanoXY.Nome = stresult[0] + "_energia_xy." + stresult[1];
 				CFantoma.WriteRAWSGI( fanoXY );
 			}
+			else return;
 							
 			forma.Text = "Construindo o fantoma sintético sagital (YZ) baseado em ENERGIA...";
 			sizeint3D intszizetmp = new sizeint3D( fanoXY.Linhas, fanoXY.Fatias, fanoXY.Colunas );

@@ -722,6 +722,7 @@ namespace QualaLor
       for (i = 0; i <= nTonsCinza; i++) vtNiveis[i] = (byte)(i * 255 / nTonsCinza);
       for (i = 0; i < bmpS.Height; i++) for (j = 0; j < bmpS.Width; j++) {
           nct = Converte(bmpE.GetPixel(j, i));
+          if (ptMinimoMaximo.X == ptMinimoMaximo.Y) { bmpS.SetPixel(j, i, bmpE.GetPixel(j, i)); continue; }
           // Normalização para o intervalo [0, 255]
           nct = 255 * (nct - ptMinimoMaximo.X) / (ptMinimoMaximo.Y - ptMinimoMaximo.X);
           for (l = 0; l < nTonsCinza; l++) if (nct >= vtNiveis[l] && (nct < vtNiveis[l + 1] || l == nTonsCinza - 1)) {
