@@ -21,16 +21,19 @@ namespace Tests
             File.WriteAllLines(lista, new[] { "    1   0   0   0", "    2   1   0   0", "    4   1   1   1" });
             var fanE = new CFantoma(2, 2, 2);
             for (int i = 0; i < fanE.Buf1D.Length; i++) fanE.Buf1D[i] = 9;
-            using (var f = new Form())
-                Ui.Dialogos(() => CEstudos.FantomasSinteticos(f, 0, fanE, lista, new ptreal3D(0, 0, 0), new ptreal3D(1, 1, 1)),
-                    d => d.Close(), PdfTests.Arquivo(Path.Combine(pasta, "base.sgi")));
+            // The study, its note closed and its save dialog given the answer.
+            Action<Action<Form>> estudo = salvar =>
+            {
+                using (var f = new Form())
+                    Ui.Dialogos(() => CEstudos.FantomasSinteticos(f, 0, fanE, lista, new ptreal3D(0, 0, 0), new ptreal3D(1, 1, 1)), d => d.Close(), salvar);
+            };
+            estudo(PdfTests.Arquivo(Path.Combine(pasta, "base.sgi")));
             var xy = new CFantoma(Path.Combine(pasta, "base_energia_xy.sgi"));
             // id 1, 2 and 4 of 4 give 50 + 150 * id / 4; voxels without a point are background 0, moved to 1.
             Assert.Equal(new byte[] { 87, 125, 1, 1, 1, 1, 1, 200 }, xy.Buf1D);
             Assert.True(File.Exists(Path.Combine(pasta, "base_energia_yz.sgi")));
             int arquivos = Directory.GetFiles(pasta).Length;
-            using (var f = new Form())
-                Ui.Dialogos(() => CEstudos.FantomasSinteticos(f, 0, fanE, lista, new ptreal3D(0, 0, 0), new ptreal3D(1, 1, 1)), d => d.Close(), d => d.Close());
+            estudo(d => d.Close());
             Assert.Equal(arquivos, Directory.GetFiles(pasta).Length);
             // Radioiodoterapia: sources 72 and 90 in one slice; each source line gives its own organ's first row (yi).
             var orgaos = new CFantoma(2, 2, 2) { Nome = Path.Combine(pasta, "e.sgi") };
